@@ -1,0 +1,16 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Library_Wifi_Xamarin.Components
+{
+    public partial class Picker_4_Fct_Modes : PickerCustom
+    {
+        /// <summary>
+        /// Indices follow the XAML order: OFF 0, ON 1, PROG 2, AUTO 3.
+        /// </summary>
+        public Picker_4_Fct_Modes()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Library_Wifi_Xamarin.Components
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class Picker_4_pH_Modes_XC : PickerCustom
+    {
+        #region Constructor
+
+        public Picker_4_pH_Modes_XC()
+        {
+            // Loads the XAML items: OFF is index 0, MANU 1, pH+ 3.
+            InitializeComponent();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Library_Wifi_Xamarin.Components
+{
+	public partial class TimeSlot : Grid
+	{
+		public TimeSlot()
+		{
+			// Loads the XAML layout; named child elements stay null until this runs.
+			InitializeComponent();
+		}
+	}
+}
