@@ -22,10 +22,10 @@ namespace Rc_Wifi_Xamarin.Droid.DependencyServices
         private const int UDP_PORT_NUMBER = 30303;
 
         /// <summary>
-        /// Bound to port 30303 as soon as the instance is built; discovery replies are read through
-        /// this socket for the whole life of the object.
+        /// Bound to port 30303 when the instance is built; discovery replies are read, and probes
+        /// sent, through this socket for the whole life of the object.
         /// </summary>
-        private UdpClient udpReceived = new UdpClient(UDP_PORT_NUMBER);
+        private UdpClient udpReceived = new UdpClient(AddressFamily.InterNetwork);
         private byte[] writeBuffer = new byte[4096];
         private byte[] readBuffer = new byte[16384];
 
@@ -48,13 +48,16 @@ namespace Rc_Wifi_Xamarin.Droid.DependencyServices
         {
             string MethodName = "TcpUdp";
 
+            // Port 30303 shared with other sockets on this host (stand-in devices on 127.0.0.x);
+            // broadcast allowed for any probe address (POOL_UDP_BROADCAST).
+            udpReceived.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            udpReceived.Client.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Any, UDP_PORT_NUMBER));
+            udpReceived.EnableBroadcast = true;
             StartUDP();
             DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "StartUDP");
 
             thread = new Thread(ListenForPackets);
             DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "thread = ", thread);
-            DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "thread.CurrentCulture = ", thread.CurrentCulture);
-            DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "thread.CurrentUICulture = ", thread.CurrentUICulture);
             DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "thread.ExecutionContext = ", thread.ExecutionContext);
             DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "thread.IsAlive = ", thread.IsAlive);
             DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "thread.IsBackground = ", thread.IsBackground);
@@ -206,14 +209,14 @@ namespace Rc_Wifi_Xamarin.Droid.DependencyServices
                 MainWifiController.TcpUdpController.DiscoveredWifiDevices.Clear();
                 DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "Clear()");
 
-                // Binds the same local port as the listener, so the probe leaves from 30303 and is
-                // addressed to 30303.
-                UdpClient udpClient = new UdpClient(UDP_PORT_NUMBER);
+                // Sent through the listener, so the probe leaves from 30303 and is addressed to
+                // 30303.
+                UdpClient udpClient = udpReceived;
                 DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "udpClient = ", udpClient);
 
-                // Limited broadcast: it reaches only hosts on the local segment and never passes a
-                // router.
-                var ip = new System.Net.IPEndPoint(System.Net.IPAddress.Parse("255.255.255.255"), UDP_PORT_NUMBER);
+                // Limited broadcast by default: it reaches only hosts on the local segment and never
+                // passes a router. POOL_UDP_BROADCAST points it elsewhere (e.g. 127.255.255.255).
+                var ip = new System.Net.IPEndPoint(System.Net.IPAddress.Parse(Environment.GetEnvironmentVariable("POOL_UDP_BROADCAST") ?? "255.255.255.255"), UDP_PORT_NUMBER);
                 DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "ip = ", ip);
                 DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "UDP_PORT_NUMBER = ", UDP_PORT_NUMBER);
 
@@ -222,9 +225,6 @@ namespace Rc_Wifi_Xamarin.Droid.DependencyServices
 
                 udpClient.Send(bytes, bytes.Length, ip);
                 DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "udpClient.Send()");
-
-                udpClient.Close();
-                DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "udpClient.Close()");
 
                 DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "Sent = ", message);
             }
@@ -265,11 +265,11 @@ namespace Rc_Wifi_Xamarin.Droid.DependencyServices
             DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "started = ", started);
             DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "wait 500ms");
             await Task.Delay(500);
-            // A reader still blocked in Read after the wait never sees the flag, so it is aborted.
+            // A reader still blocked in Read after the wait never sees the flag; the Dispose below
+            // makes its Read throw, which ends it.
             if (thread.IsAlive)
             {
-                thread.Abort();
-                DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "thread.Abort");
+                DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "thread.IsAlive");
             }
             if (tcpClient != null)
             {

@@ -959,6 +959,19 @@ namespace NordeVio.Droid {
 			}
 		}
 		
+		public partial class Layout {
+			
+			// aapt resource value: 0x7f020000
+			public const int SplashScreen = 2130837504;
+			
+			static Layout() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Layout() {
+			}
+		}
+		
 		public partial class Xml {
 			
 			// aapt resource value: 0x7f0f0000

@@ -10,7 +10,6 @@ using Library_Wifi_Xamarin.ViewModels;
 
 using Debug = System.Diagnostics.Debug;
 using System.Threading.Tasks;
-using Library_Wifi_Xamarin.Utils;
 
 namespace Library_Wifi_Xamarin.Components
 {

@@ -3,6 +3,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Library_Wifi_Xamarin.Components
 {
+	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class TimeSlot : Grid
 	{
 		public TimeSlot()

@@ -8,6 +8,12 @@ namespace Library_Wifi_Xamarin.Controllers
     public static class DebugController
     {
         public static bool enable_features_in_development = false;
+        public const string DEBUG_KEY_INFO = "INFOS";
+        public const string DEBUG_KEY_ERROR = "ERROR";
+        public const string DEBUG_KEY_CATCH = "CATCH";
+        public const string DEBUG_KEY_EXCEPTION = "EXCEP";
+        public const string DEBUG_KEY_DEBUG = "DEBUG";
+        public const string DEBUG_KEY_CASES = "CASES";
 
         public static void PrintToConsole(string File, string MethodName, string type, string name, bool value)
         {

@@ -34,7 +34,7 @@ namespace Library_Wifi_Xamarin.Controllers
             string apiKey = "YOUR_OPENWEATHERMAP_API_KEY";
             // Coordinates are concatenated as given, so they must already be in the invariant
             // numeric form the service expects.
-            string queryString = "http://api.openweathermap.org/data/2.5/weather?lat=" + lat + "&lon=" + lon + "&lang="+ ConfigurationController.lang + "&appid=" + apiKey;
+            string queryString = (Environment.GetEnvironmentVariable("POOL_WEATHER_URL") ?? "http://api.openweathermap.org") + "/data/2.5/weather?lat=" + lat + "&lon=" + lon + "&lang="+ ConfigurationController.lang + "&appid=" + apiKey;
             DebugController.PrintToConsole("WeatherController", "GetWeather", "INFOS", "queryString", queryString);
 
             // Create Http Request

@@ -7,7 +7,6 @@ using Plugin.Geolocator;
 using Library_Wifi_Xamarin.ViewModels;
 using Rg.Plugins.Popup.Extensions;
 using Xamarin.Essentials;
-using Library_Wifi_Xamarin.ViewModels.Ble;
 using System.Linq;
 using Library_Wifi_Xamarin.ViewModels.Wifi;
 using System.Net.Http;

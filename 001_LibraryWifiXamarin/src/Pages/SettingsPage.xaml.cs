@@ -232,7 +232,7 @@ namespace Library_Wifi_Xamarin.Pages
             };
             clickRefresh4.Tapped += (sender, args) =>
             {
-                MainWifiController.SettingsPage.Open_The_Bluetooth_Device_Name_Change_Window();
+                MainWifiController.SettingsPage.ChangeNameDevice();
 
             };
             change_name.GestureRecognizers.Add(clickRefresh4);
@@ -432,6 +432,7 @@ namespace Library_Wifi_Xamarin.Pages
             }
         }
 
+#if SETTINGS_PAGE_OLD_COPIES // older copies; the built ones are in SettingsPage.2.xaml.cs
         /// <summary>
         /// async void: exceptions after the first await are not returned to the tap handler.
         /// </summary>
@@ -502,6 +503,7 @@ namespace Library_Wifi_Xamarin.Pages
                 ToggleModWifiFunction();
             }
         }
+#endif
 
         public void actualiseToggleText()
         {
@@ -552,6 +554,7 @@ namespace Library_Wifi_Xamarin.Pages
 
         }
 
+#if SETTINGS_PAGE_OLD_COPIES // older copy; the built one is in SettingsPage.cs
         async void ConnectDeviceToWifiViaBle()
         {
 
@@ -601,6 +604,7 @@ namespace Library_Wifi_Xamarin.Pages
             }
 
         }
+#endif
 
         /// <summary>
         /// Public and skips the confirmation dialog, unlike ToggleModWifi, so callers must confirm
@@ -635,6 +639,7 @@ namespace Library_Wifi_Xamarin.Pages
             DebugController.PrintToConsole(GetType().Name, methodName, "INFOS", "END");
         }
 
+#if SETTINGS_PAGE_OLD_COPIES // older copy; the built rename window is ChangeNameDevice (SettingsPage.cs)
         async void Open_The_Bluetooth_Device_Name_Change_Window()
         {
 
@@ -662,6 +667,7 @@ namespace Library_Wifi_Xamarin.Pages
             }
 
         }
+#endif
 
     }
 }

@@ -1,12 +1,8 @@
+using System.Reflection;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Library_Wifi_Xamarin.Communication;
-using Library_Wifi_Xamarin.Utils;
-using Library_Wifi_Xamarin.Models.DevicePureBLE;
 using Library_Wifi_Xamarin.Components;
-using Library_Wifi_Xamarin.Tools;
-using Library_Wifi_Xamarin.Helpers;
-using Meteor_Xamarin.Components.ComponentsModels;
+using Library_Wifi_Xamarin.Controllers;
 using Xamarin.Essentials;
 using Acr.UserDialogs;
 using Rg.Plugins.Popup.Extensions;
@@ -17,6 +13,34 @@ namespace Meteor_Xamarin.Components
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Electrolyse : BaseGrid
     {
+        Image ComponantA, ComponantB, help_electrolysis_phone, help_electrolysis_tablet, help_electrolysis_phone_XC, help_electrolysis_tablet_XC;
+        StackLayout ComponantC, ComponantD, ComponantE;
+        Picker_5_Fct_Elec_Modes components_Picker_5_Fct_Elec_Modes, components_Picker_5_Fct_Elec_Modes_;
+        Picker_6_Fct_Elec_Modes components_Picker_6_Fct_Elec_Modes, components_Picker_6_Fct_Elec_Modes_;
+        Picker_5_Fct_Elec_Modes_XC components_Picker_5_Fct_Elec_Modes_XC, components_Picker_5_Fct_Elec_Modes_XC_;
+        Picker_6_Fct_Elec_Modes_XC components_Picker_6_Fct_Elec_Modes_XC, components_Picker_6_Fct_Elec_Modes_XC_;
+        PickerTimeSpanWithoutHyphens PickerTimeSpan_p1_on;
+        PickerTimeSpanWithHyphens PickerTimeSpan_p1_off;
+
+		public Electrolyse ()
+		{
+			// Must run first so the help icon fields exist before recognizers are attached.
+			InitializeComponent ();
+
+            string MethodName = MethodBase.GetCurrentMethod().Name;
+            // One recognizer serves both the phone and tablet help icons, so each tap opens the
+            // same electrolysis help popup.
+            TapGestureRecognizer helpTap = new TapGestureRecognizer();
+            helpTap.Tapped += async (sender, args) =>
+            {
+                DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "tapped 1");
+
+                await Navigation.PushPopupAsync(new HelpPopup(bindingContext, "help_xc_electrolysis"), true);
+            };
+            help_electrolysis_phone_XC.GestureRecognizers.Add(helpTap);
+            help_electrolysis_tablet_XC.GestureRecognizers.Add(helpTap);
+		}
+
         /// <summary>
         /// Builds the panel in code. The standard and XC sections share row 0, column 1, and bind
         /// visibility to is_meteor_xc and its inverse, so only one shows at a time. Each picker and
@@ -386,6 +410,11 @@ namespace Meteor_Xamarin.Components
             slider.Mode = "ep";
             slider.SetBinding(Xamarin.Forms.Slider.ValueProperty, new Binding("Characteristic1.el_prog", BindingMode.TwoWay));
             return slider;
+        }
+
+        private void AllowWrite(object sender, FocusEventArgs focusEventArgs)
+        {
+            MainWifiController.MainPage.AllowOneWrite();
         }
     }
 }

@@ -7,9 +7,7 @@ using Xamarin.Forms.Xaml;
 
 
 using Library_Wifi_Xamarin.Components;
-using Library_Wifi_Xamarin.Constants;
 
-using Library_Wifi_Xamarin.ViewModels.States;
 using Library_Wifi_Xamarin.ViewModels;
 using Library_Wifi_Xamarin.Controllers;
 using Library_Wifi_Xamarin.ViewModels.BLE;
@@ -65,7 +63,7 @@ namespace Meteor_Xamarin.Components
 
         }
 
-        protected void updateLights() {
+        protected override void updateLights() {
 
             // Skips the rebuild when neither the remote model nor EC_PROJ changed since the last
             // call, so repeated updates don't reset the fold state or re-attach tap handlers.
@@ -83,7 +81,7 @@ namespace Meteor_Xamarin.Components
             // Any model not listed leaves visibility as it was, including the debug "show
             // everything" overrides and the XAML bindings.
             switch(this.last_M2B_PRJ) {
-                case Proj.PRJ_RC_PLUS2:
+                case Proj.RCplus:
                     rcplus_icons.IsVisible = false;
                     rc_icons.IsVisible = false;
                     ts_icons.IsVisible = false;
@@ -93,7 +91,7 @@ namespace Meteor_Xamarin.Components
                     this.tgr_filr = CreateRCplusAnimation();
 
                     break;
-                case Proj.PRJ_RC_V2:
+                case Proj.RC:
                     rcplus_icons.IsVisible = false;
                     rc_icons.IsVisible = false;
                     LightFoldUnfold.IsVisible = false;
@@ -108,7 +106,7 @@ namespace Meteor_Xamarin.Components
 
                     break;
 
-                case Proj.PRJ_TOGGLE_SWITCH:
+                case Proj.ToggleSwitch:
                     rcplus_icons.IsVisible = false;
                     rc_icons.IsVisible = false;
                     ts_icons.IsVisible = false;

@@ -47,7 +47,7 @@ namespace Meteor_Xamarin.Components
             base.CreateEventBrightnessColor(light_brightness_2, 1);
             base.CreateEventBrightnessColor(light_brightness_3, 2);
             base.CreateEventBrightnessColor(light_brightness_4, 3);
-            base.CreateEventVisibility(light_speed, light_speed_1, light_speed_2, light_speed_3, brightness: light_brightness_1, brightness1: light_brightness_2, brightness2: light_brightness_3, brightness3: light_brightness_4);
+            base.CreateEventVisibility(light_speed, light_speed_1, light_speed_2, light_speed_3, iconToHide1: light_brightness_1, iconToHide2: light_brightness_2, iconToHide3: light_brightness_3, iconToHide4: light_brightness_4);
             // Speed levels are 0 to 2.
             base.CreateEventSpeedColor(light_speed_1, 0);
             base.CreateEventSpeedColor(light_speed_2, 1);

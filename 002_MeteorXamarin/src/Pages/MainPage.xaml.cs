@@ -1,6 +1,4 @@
 using System;
-using Library_Wifi_Xamarin.LibWifi;
-using Library_Wifi_Xamarin.Interfaces;
 using Library_Wifi_Xamarin.Controllers;
 using Library_Wifi_Xamarin.Pages;
 using Xamarin.Forms;

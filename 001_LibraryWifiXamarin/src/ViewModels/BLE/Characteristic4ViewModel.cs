@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Library_Wifi_Xamarin.Controllers;
-using Library_Wifi_Xamarin.Models.Commons;
 
 namespace Library_Wifi_Xamarin.ViewModels.BLE
 {

@@ -5,10 +5,8 @@ using Plugin.BLE.Abstractions.Exceptions;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using Library_Wifi_Xamarin.Models.BLE;
 using Library_Wifi_Xamarin.Controllers;
 using Plugin.BLE.Abstractions.Extensions;
-using Library_Wifi_Xamarin.CustomUIControls;
 
 namespace Library_Wifi_Xamarin.ViewModels.BLE
 {

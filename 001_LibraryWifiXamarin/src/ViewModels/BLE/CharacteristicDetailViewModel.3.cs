@@ -2,12 +2,9 @@ using System;
 using Plugin.BLE.Abstractions;
 using Plugin.BLE.Abstractions.Extensions;
 using Plugin.BLE.Abstractions.Contracts;
-using Library_Wifi_Xamarin.Services;
 using Plugin.BLE.Abstractions.EventArgs;
 using Library_Wifi_Xamarin.Controllers;
-using Library_Wifi_Xamarin.Models.Events;
 using Newtonsoft.Json.Linq;
-using Library_Wifi_Xamarin.Services.API4_Cloud;
 
 namespace Library_Wifi_Xamarin.ViewModels.BLE
 {

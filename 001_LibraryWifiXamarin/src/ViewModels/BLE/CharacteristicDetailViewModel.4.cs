@@ -1,6 +1,5 @@
 using Library_Wifi_Xamarin.Controllers;
 using Library_Wifi_Xamarin.Models;
-using Library_Wifi_Xamarin.Services.BLE;
 using Plugin.BLE.Abstractions.Contracts;
 using Plugin.BLE.Abstractions.EventArgs;
 using System;

@@ -1,15 +1,10 @@
 using System;
 using Acr.UserDialogs;
-using Library_Wifi_Xamarin.AppInsights;
 using Library_Wifi_Xamarin.Controllers;
-using Library_Wifi_Xamarin.Models.BLE;
-using Library_Wifi_Xamarin.Models.BLE.CharacteristicRequests;
-using Library_Wifi_Xamarin.Utils.Bluetooth;
 using Plugin.BLE.Abstractions.Contracts;
 using Plugin.BLE.Abstractions.EventArgs;
 using Plugin.BLE.Abstractions.Exceptions;
 using Xamarin.Forms;
-using static Library_Wifi_Xamarin.Controllers.ManageCommunication;
 
 namespace Library_Wifi_Xamarin.ViewModels.BLE {
     public partial class CharacteristicDetailViewModel : BaseViewModel {

@@ -2,7 +2,6 @@ using System;
 
 using MvvmCross.Core.ViewModels;
 using Library_Wifi_Xamarin.Controllers;
-using Library_Wifi_Xamarin.Helpers;
 
 namespace Library_Wifi_Xamarin.ViewModels.BLE
 {

@@ -22,7 +22,7 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
             try {
                 // The setter may throw, so the catch keeps a failed config write from escaping
                 // UpdateValues; only the message is traced.
-                ConfigurationController.ModelNumberString = CharacteristicValueHexToAscii;
+                ConfigurationController.ModelNumber = CharacteristicValueHexToAscii;
             }
             catch (Exception e) {
                 Mvx.Trace("Error while UpdateValues: " + e.Message);

@@ -279,7 +279,7 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
         {
             string methodName = "UseDemoMode";
             bool confirmation = await MainWifiController.UserDialogs.ConfirmAsync(MainWifiController.Translator["no_device_found"],
-                   message: null,
+                   title: null,
                    okText: MainWifiController.Translator["search_for_device_again"],
                    cancelText: MainWifiController.Translator["use_demo_mode"]);
 

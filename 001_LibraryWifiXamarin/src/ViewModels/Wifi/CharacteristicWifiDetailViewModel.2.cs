@@ -1,10 +1,6 @@
 using System;
 using XLabs.Ioc;
 
-using Library_Wifi_Xamarin.Services;
-using Library_Wifi_Xamarin.Services.Bluetooth;
-using Library_Wifi_Xamarin.Services.Wifi;
-using Library_Wifi_Xamarin.Services.Wifi.Definitions;
 
 using MvvmCross.Core.ViewModels;
 

@@ -9,7 +9,6 @@ using Plugin.BLE.Abstractions;
 using Plugin.BLE.Abstractions.Contracts;
 using Plugin.BLE.Abstractions.EventArgs;
 using Plugin.BLE.Abstractions.Exceptions;
-using Library_Wifi_Xamarin.Messages;
 using Library_Wifi_Xamarin.Controllers;
 
 

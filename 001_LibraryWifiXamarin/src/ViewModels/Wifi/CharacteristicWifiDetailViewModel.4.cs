@@ -1,18 +1,11 @@
 using System;
-using Library_Wifi_Xamarin.BLE;
-using Library_Wifi_Xamarin.Wifi;
 using Plugin.BLE.Abstractions;
 using Plugin.BLE.Abstractions.EventArgs;
 using Plugin.BLE.Abstractions.Exceptions;
 using Plugin.BLE.Abstractions.Contracts;
 using XLabs.Ioc;
 using Library_Wifi_Xamarin.ViewModels.Wifi;
-using Library_Wifi_Xamarin.Services.BLE;
-using Library_Wifi_Xamarin.Services.Wifi;
-using Library_Wifi_Xamarin.Services.WifiCharacteristic;
-using Library_Wifi_Xamarin.Services.MqttConnectorServices;
 using Newtonsoft.Json.Linq;
-using Library_Wifi_Xamarin.Services;
 
 namespace Library_Wifi_Xamarin.ViewModels.Wifi
 {

@@ -2,22 +2,15 @@ using System;
 using Acr.UserDialogs;
 using Plugin.BLE.Abstractions.Contracts;
 
-using Library_Wifi_Xamarin.Domains;
 using Library_Wifi_Xamarin.ViewModels;
 
 
 using Xamarin.Forms;
-using Library_Wifi_Xamarin.Views.Mesures;
 using MvvmCross.Platform.Core;
-using Library_Wifi_Xamarin.Converters;
-using Library_Wifi_Xamarin.Utils;
-using Library_Wifi_Xamarin.Domains.Connexion__web_Rest_SIM;
 using Library_Wifi_Xamarin.Controllers;
 using Rg.Plugins.Popup.Pages;
 using System.Net.Http;
 using Newtonsoft.Json;
-using Library_Wifi_Xamarin.Domains.ConnexionClasse;
-using Library_Wifi_Xamarin.Functions;
 using Library_Wifi_Xamarin.Components;
 
 namespace Library_Wifi_Xamarin.ViewModels.Wifi

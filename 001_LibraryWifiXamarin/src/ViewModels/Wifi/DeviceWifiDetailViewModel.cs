@@ -1,4 +1,3 @@
-using Library_Wifi_Xamarin.Framework;
 using Newtonsoft.Json;
 using Newtonsoft;
 using Xamarin.Forms;

@@ -236,7 +236,7 @@ namespace Library_Wifi_Xamarin.ViewModels.Wifi
                         MainWifiController.MainPage.ActualiseBleWifiIcon();
 
                         DebugController.PrintToConsole($"{GetType().Name}", $"{methode}", "INFOS", $"ic_search_ble");
-                        await MainWifiController.MainPage.bindingContext?.DeviceBleListVM?.TryStartScanning(new_search: true);
+                        await MainWifiController.MainPage.bindingContext?.DeviceBleListVM?.TryStartScanning(ask_demo_mode: true);
                         DebugController.PrintToConsole($"{GetType().Name}", $"{methode}", "INFOS", $"TryStartScanning");
                     }
                     DebugController.PrintToConsole($"{GetType().Name}", $"{methode}", "INFOS", $"stopLoading");

@@ -709,7 +709,7 @@ namespace Meteor_Xamarin.ViewModels.BLE
 
             // With the gauge off, the level is hidden, is_meteor_xc is forced true, and neither
             // the icon nor the text is touched.
-            if (characteristicListVM.Characteristic4.M2B_NIV == WaterLevels.Gauge_OFF)
+            if (characteristicListVM.Characteristic4.M2B_NIV == WaterLevels.None)
             {
                 characteristicListVM.Characteristic4.WaterLevelIsVisible = false;
                 DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "WaterLevelIsVisible = ", characteristicListVM.Characteristic4.WaterLevelIsVisible);
@@ -718,7 +718,7 @@ namespace Meteor_Xamarin.ViewModels.BLE
             }
             else
             {
-                if (characteristicListVM.Characteristic4.M2B_NIV != WaterLevels.Gauge_on_3_levels)
+                if (characteristicListVM.Characteristic4.M2B_NIV != WaterLevels.Overflow)
                 {
                     // The NSECU alarm takes priority over NHIGH in the text. Either one turns the
                     // icon red.
@@ -823,19 +823,19 @@ namespace Meteor_Xamarin.ViewModels.BLE
         /// </summary>
         private void ManagementOfDifferentProjectorModes()
         {
-            if (characteristicListVM.Characteristic4.M2B_PRJ == Proj.PROJ_ON_OFF) //MONO
+            if (characteristicListVM.Characteristic4.M2B_PRJ == Proj.Mono) //MONO
             {
                 subblock_visible_mono = true;
                 subblock_visible_toggle_switch = false;
                 subblock_visible_rcplus = false;
             }
-            else if (characteristicListVM.Characteristic4.M2B_PRJ == Proj.PROJ_RGBW_BT) //TOGGLE SWITCH
+            else if (characteristicListVM.Characteristic4.M2B_PRJ == Proj.ToggleSwitch) //TOGGLE SWITCH
             {
                 subblock_visible_mono = false;
                 subblock_visible_toggle_switch = true;
                 subblock_visible_rcplus = false;
             }
-            else if (characteristicListVM.Characteristic4.M2B_PRJ == Proj.PROJ_RGBW) //RC PLUS
+            else if (characteristicListVM.Characteristic4.M2B_PRJ == Proj.RCplus) //RC PLUS
             {
                 subblock_visible_mono = false;
                 subblock_visible_toggle_switch = false;

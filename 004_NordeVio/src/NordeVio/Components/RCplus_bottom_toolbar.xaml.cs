@@ -104,7 +104,7 @@ namespace NordeVio.Components
                 // power checks.
                 if (!MainWifiController.isLoading && MainWifiController.IsOn() || MainWifiController.popupSecretDebugMenu.debug_autorise_spam)
                 {
-                    MainWifiController.StartLoading("Chargement");
+                    LoadingController.StartLoading("Chargement");
                     // The value string is passed straight through with the "projecteur" mode; the
                     // toolbar only collapses after the write completes, so a slow write keeps the
                     // level row open.

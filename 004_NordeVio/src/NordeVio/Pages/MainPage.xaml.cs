@@ -1,13 +1,8 @@
 using NordeVio.Components;
-using NordeVio.Database;
-using NordeVio.Enum;
-using NordeVio.Interface;
-using NordeVio.Service;
 using NordeVio.ViewModels;
 using Library_Wifi_Xamarin;
 using Library_Wifi_Xamarin.Components;
 using Library_Wifi_Xamarin.Controllers;
-using Library_Wifi_Xamarin.DependencyInjections;
 using Library_Wifi_Xamarin.Pages;
 using Library_Wifi_Xamarin.ViewModels;
 using System;

@@ -22,7 +22,7 @@ namespace NordeVio.ViewModels
     {
         // The hardware model is set first, before any shared controller or detail view below is
         // assigned.
-        ConfigurationController.Hardware = Hardwares.WIL;
+        ConfigurationController.Hardware = Hardwares.IxrinixRcPlusWifi;
         
         // These assignments go into shared controllers, so creating another MainViewModel replaces
         // the services for every user of MainWifiController.

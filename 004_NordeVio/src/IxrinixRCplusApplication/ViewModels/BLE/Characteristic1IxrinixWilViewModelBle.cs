@@ -166,7 +166,7 @@ namespace IxrinixRCplusApplication.ViewModels.BLE
                 else if (CharacteristicOnOff == "0" && PowerLightIcon != "0" && PowerLightIcon != "ic_power_switch_off" && PowerLightIcon != "FF")
                 {
                     PowerLightIcon = CharacteristicOnOff;
-                    MainWifiController.IconsDisabled();
+                    MainWifiController.MainPage.IconsDisabled();
                 }
             }
             updatePowerLightIcon();
@@ -181,7 +181,7 @@ namespace IxrinixRCplusApplication.ViewModels.BLE
             switch (PowerLightIcon)
             {
                 case "0":
-                    MainWifiController.IconsDisabled();
+                    MainWifiController.MainPage.IconsDisabled();
                     MainWifiController.WifiController.DeviceWifiListVM.Characteristic1.PowerLightIcon = "ic_power_switch_off";
                     break;
                 case "1":

@@ -21,7 +21,7 @@ namespace IxrinixRCplusApplication.ViewModels.BLE
         public override void Update()
         {
             base.Update();
-            MainWifiController.StopLoading();
+            LoadingController.StopLoading();
         }
     }
 }

@@ -93,7 +93,7 @@ namespace IxrinixRCplusApplication.ViewModels.Wifi
                 {
                     if (PowerLightIcon != "0")
                     { PowerLightIcon = "0"; }
-                    MainWifiController.IconsDisabled();
+                    MainWifiController.MainPage.IconsDisabled();
                 }
             }
             updatePowerLightIcon();
