@@ -91,7 +91,7 @@ namespace Meteor_Xamarin.Components
                     this.tgr_filr = CreateRCplusAnimation();
 
                     break;
-                case Proj.RC:
+                case Proj.ToggleSwitch:
                     rcplus_icons.IsVisible = false;
                     rc_icons.IsVisible = false;
                     LightFoldUnfold.IsVisible = false;
@@ -106,7 +106,7 @@ namespace Meteor_Xamarin.Components
 
                     break;
 
-                case Proj.ToggleSwitch:
+                case Proj.Mono:
                     rcplus_icons.IsVisible = false;
                     rc_icons.IsVisible = false;
                     ts_icons.IsVisible = false;
