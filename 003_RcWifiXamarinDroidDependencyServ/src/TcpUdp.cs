@@ -266,7 +266,7 @@ namespace Rc_Wifi_Xamarin.Droid.DependencyServices
             DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "wait 500ms");
             await Task.Delay(500);
             // A reader still blocked in Read after the wait never sees the flag; the Dispose below
-            // makes its Read throw, which ends it.
+            // ends its Read with 0 bytes, and the reader leaves without reporting a lost link.
             if (thread.IsAlive)
             {
                 DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "thread.IsAlive");
@@ -423,10 +423,11 @@ namespace Rc_Wifi_Xamarin.Droid.DependencyServices
                         // several of them, up to 16384 bytes.
                         int bytesRead = streamTcp.Read(readBuffer, 0, readBuffer.Length);
                         DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "bytesRead (bytes)", bytesRead);
+                        if (bytesRead == 0 && !started)
+                            break;
 
                         // Zero bytes means the peer closed the connection. Both the Wi-Fi and the
-                        // BLE device lists are disconnected, and processing still falls through,
-                        // so an empty string reaches UpdateValues below.
+                        // BLE device lists are disconnected and the reader stops.
                         if (bytesRead == 0)
                         {
                             DebugController.PrintToConsole(GetType().FullName, MethodName, "INFO", "DisconnectAllDevices");
@@ -436,6 +437,7 @@ namespace Rc_Wifi_Xamarin.Droid.DependencyServices
                             DebugController.PrintToConsole(GetType().FullName, MethodName, "EXCEP", "DisplayState = ", MainWifiController.Translator["connection_lost"]);
                             MainWifiController.MainPage.DisplayState(MainWifiController.Translator["connection_lost"]);
                             DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "DisplayState connection_lost");
+                            break;
                         }
                         else
                         {

@@ -54,13 +54,16 @@ namespace Xamarin.Forms
         private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<VisualElement, Android.Views.View> NativeViews =
             new System.Runtime.CompilerServices.ConditionalWeakTable<VisualElement, Android.Views.View>();
 
-        /// <summary>The screen stand-in calls this for each element it shows: creates its native view once and raises ViewInitialized.</summary>
+        /// <summary>The screen stand-in calls this for each element of the page in front: creates its native view once and raises ViewInitialized.</summary>
         public static Android.Views.View GetNativeView(VisualElement view)
         {
             if (NativeViews.TryGetValue(view, out var native))
                 return native;
             native = new Android.Views.View();
             NativeViews.Add(view, native);
+            // Like Android's picker renderer, a focus request (picker.Focus()) opens its list, even on a hidden picker.
+            if (view is Picker)
+                view.FocusChangeRequested += (sender, e) => { view.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, e.Focus); e.Result = true; };
             ViewInitialized?.Invoke(view, new ViewInitializedEventArgs { View = view, NativeView = native });
             return native;
         }

@@ -24,7 +24,7 @@ namespace Host
 {
     public sealed class AndroidHost
     {
-        public const string Help = "inputs (a view is named by x:Name, text, icon or type; Outer/inner for one inside another): tap <view> | pick <picker> <item text or index> | set <slider|switch|entry|timepicker> <value> | answer yes|no | back | up | show | quit";
+        public const string Help = "inputs (a view is named by x:Name, text, icon or type; Outer/inner for one inside another): tap <view> | pick <picker> <item text or index> | set <slider|switch|entry|timepicker> <value> | answer yes|no | back | up | lose [ble device] | show | quit";
 
         public static readonly IReadOnlyDictionary<string, string> Heads = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
@@ -298,11 +298,12 @@ namespace Host
 
         private void Walk(Element element, Dictionary<object, string> names, List<Item> items, StringBuilder text, int depth, ListView list, int row, Cell cell, string path)
         {
-            if (element is VisualElement visual && !visual.IsVisible)
-                return;
-            CollectNames(element, names);
             if (element is VisualElement ve)
                 Xamarin.Forms.Forms.GetNativeView(ve);
+            // A hidden picker whose list was opened (focused) shows until an item is picked.
+            if (element is VisualElement visual && !visual.IsVisible && !(element is Picker { IsFocused: true }))
+                return;
+            CollectNames(element, names);
             var name = names.GetValueOrDefault(element) ?? element.StyleId;
             var description = Describe(element);
             bool tappable = element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any();
@@ -394,6 +395,7 @@ namespace Host
                 case "answer": Answer(argument); return;
                 case "back": Back(); return;
                 case "up": Up(); return;
+                case "lose": Plugin.BLE.SimulatedRadio.LoseConnection(argument == "" ? null : argument); return;   // a BLE controller goes out of range
                 case "quit":
                     Finished = true;
                     Message("[host] quit");

@@ -24,6 +24,9 @@ namespace Rg.Plugins.Popup.Pages
         protected virtual Task OnDisappearingAnimationBeginAsync() => Task.CompletedTask;
         protected virtual Task OnDisappearingAnimationEndAsync() => Task.CompletedTask;
 
+        /// <summary>False: the back key closes the popup (Page's own answer would try a modal pop).</summary>
+        protected override bool OnBackButtonPressed() => false;
+
         /// <summary>True: a tap on the background closes the popup.</summary>
         protected virtual bool OnBackgroundClicked() => true;
 

@@ -1,9 +1,10 @@
 // Stand-in for a Wi-Fi controller box (Ixrinix WiL projector or Meteor) as 003's TcpUdp talks to it
 // (notes/protocol.md part 2). Answers the UDP discovery probe "D" with "name\nMAC" from its own address (the app takes
-// the reply's source IP as the device IP), prints the "C" (switch to BLE) and "E" (Wi-Fi reset) datagrams, serves
-// TCP port 30302: pushes its state on connect and after each {"key":value} command (printed and kept; a WiL applies
-// it to its state). State from wifi-devices.json. Probes are heard on ip:30303 and on the probe address
-// (POOL_UDP_BROADCAST, default 127.255.255.255), both with SO_REUSEADDR so devices and the app share port 30303.
+// the reply's source IP as the device IP; a broadcast probe is answered on the probe address, which every app on this
+// machine hears), prints the "C" (switch to BLE) and "E" (Wi-Fi reset) datagrams, serves TCP port 30302: pushes its
+// state on connect and after each {"key":value} command (printed and kept; a WiL applies it to its state). State from
+// wifi-devices.json. Probes are heard on ip:30303 and on the probe address (POOL_UDP_BROADCAST, default
+// 127.255.255.255), both with SO_REUSEADDR so devices and the app share port 30303.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -94,6 +95,7 @@ namespace Stubs.WifiDevice
             var u = new UdpClient(AddressFamily.InterNetwork);
             u.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             u.Client.Bind(new IPEndPoint(address, UdpPort));
+            u.EnableBroadcast = true;
             udp.Add(u);
             return u;
         }
@@ -106,12 +108,17 @@ namespace Stubs.WifiDevice
                 try { r = await u.ReceiveAsync(stop.Token); }
                 catch (Exception) { return; }
                 string text = Encoding.ASCII.GetString(r.Buffer).Trim();
+                if (text.Contains("\n"))
+                    continue;   // another device's answer on the probe address
                 lock (Datagrams) Datagrams.Add(text);
                 if (text == "D")
                 {
+                    // A broadcast probe is answered on the probe address, so every app listening on this machine
+                    // hears it (several share port 30303); the app takes the source, this device's own address.
+                    var to = u == own ? r.RemoteEndPoint : new IPEndPoint(((IPEndPoint)u.Client.LocalEndPoint).Address, UdpPort);
                     byte[] answer = Encoding.ASCII.GetBytes(Name + "\n" + Mac);
-                    own.Send(answer, answer.Length, r.RemoteEndPoint);
-                    Print("probe D from " + r.RemoteEndPoint + ", answered " + Name + " / " + Mac);
+                    own.Send(answer, answer.Length, to);
+                    Print("probe D from " + r.RemoteEndPoint + ", answered " + Name + " / " + Mac + " to " + to);
                 }
                 else if (text == "C")
                     Print("datagram C from " + r.RemoteEndPoint + ": switch to BLE mode");

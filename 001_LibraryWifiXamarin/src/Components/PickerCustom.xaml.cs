@@ -2,6 +2,7 @@ using System;
 
 using Xamarin.Forms;
 using MvvmCross.Core.ViewModels;
+using Library_Wifi_Xamarin.Controllers;
 using Library_Wifi_Xamarin.ViewModels.BLE;
 using MvvmCross.Forms.Presenter.Core;
 
@@ -39,10 +40,10 @@ namespace Library_Wifi_Xamarin.Components
         //Send mode and id of selected item
         protected virtual async void picker_selecteditem(object sender, EventArgs e)
         {
-            // Read once so the null check and the write use the same context.
+            // Writes only once the picker has its binding context; the write goes through the Wi-Fi/BLE router (touched gate).
             var deviceListVM = DeviceListVM;
             if (deviceListVM != null)
-                await deviceListVM.WriteToDeviceZALLAZO(Mode, "[" + Position + "," + ((Picker)sender).SelectedIndex.ToString() + "]");
+                await MainWifiController.MainPage.bindingContext.DeviceWifiListVM.WriteToDeviceZALLAZO(Mode, "[" + Position + "," + ((Picker)sender).SelectedIndex.ToString() + "]");
         }
     }
 }

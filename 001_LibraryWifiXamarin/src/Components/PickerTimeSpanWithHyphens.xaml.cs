@@ -3,6 +3,7 @@ using System.Net.NetworkInformation;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Library_Wifi_Xamarin.Controllers;
 
 namespace Library_Wifi_Xamarin.Components
 {
@@ -38,12 +39,12 @@ namespace Library_Wifi_Xamarin.Components
                 {
                     // The payload looks like "[on,off]" made from list indexes, for example
                     // "[255,20]" or "[12,20]".
-                    await DeviceListVM?.WriteToDeviceZALLAZO(Mode,
+                    await MainWifiController.MainPage.bindingContext.DeviceWifiListVM.WriteToDeviceZALLAZO(Mode,
                                                                "[" + 255 + "," + PickerOff.SelectedIndex.ToString() + "]");
                 }
                 else
                 {
-                    await DeviceListVM?.WriteToDeviceZALLAZO(Mode,
+                    await MainWifiController.MainPage.bindingContext.DeviceWifiListVM.WriteToDeviceZALLAZO(Mode,
                                                                        "[" + PickerOn.SelectedIndex.ToString() + "," + PickerOff.SelectedIndex.ToString() + "]");
                 }
 

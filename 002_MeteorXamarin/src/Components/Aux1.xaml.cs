@@ -42,6 +42,7 @@ namespace Meteor_Xamarin.Components
                     // The setpoint is sent in half degrees, so one tap lowers it by 0.5 degree.
                     // For example, 50 becomes 49. The value is read at tap time, not when the
                     // panel is built.
+                    MainWifiController.MainPage.AllowOneWrite();
                     await MainWifiController.MainPage.bindingContext.DeviceWifiListVM.WriteToDeviceZALLAZO("st", (MainWifiController.MainPage.bindingContext.DeviceBleListVM.Characteristic2.set_temp_half_degrees - 1).ToString());
                 };
                 heater_minus.GestureRecognizers.Add(controlTap);
@@ -53,6 +54,7 @@ namespace Meteor_Xamarin.Components
                 };
                 controlTap.Tapped += async (sender, args) => {
                     DebugController.PrintToConsole(this.GetType().FullName, MethodName, "INFOS", "WriteToDeviceZALLAZO 2");
+                    MainWifiController.MainPage.AllowOneWrite();
                     await MainWifiController.MainPage.bindingContext.DeviceWifiListVM.WriteToDeviceZALLAZO("st", (MainWifiController.MainPage.bindingContext.DeviceBleListVM.Characteristic2.set_temp_half_degrees + 1).ToString());
                 };
                 heater_plus.GestureRecognizers.Add(controlTap);

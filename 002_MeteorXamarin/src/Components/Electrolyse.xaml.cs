@@ -39,6 +39,12 @@ namespace Meteor_Xamarin.Components
             };
             help_electrolysis_phone_XC.GestureRecognizers.Add(helpTap);
             help_electrolysis_tablet_XC.GestureRecognizers.Add(helpTap);
+
+            // Each program picker reaches the other one, as in Filtration and Aux1.
+            PickerTimeSpan_p1_on.PickerOn = PickerTimeSpan_p1_on;
+            PickerTimeSpan_p1_on.PickerOff = PickerTimeSpan_p1_off;
+            PickerTimeSpan_p1_off.PickerOn = PickerTimeSpan_p1_on;
+            PickerTimeSpan_p1_off.PickerOff = PickerTimeSpan_p1_off;
 		}
 
         /// <summary>

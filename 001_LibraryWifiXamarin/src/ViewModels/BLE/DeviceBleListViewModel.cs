@@ -960,7 +960,7 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
                         {
                             MainWifiController.popupInfoWifiPopup.BindingContext = MainWifiController.MainPage.BindingContext;
 
-                            await MainWifiController.SettingsPage.Navigation.PushPopupAsync(MainWifiController.popupInfoWifiPopup);
+                            await MainWifiController.MainPage.Navigation.PushPopupAsync(MainWifiController.popupInfoWifiPopup);
                         }
                     }
                     else
@@ -1349,7 +1349,7 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
                     DebugController.PrintToConsole(GetType().Name, methodName, DebugController.DEBUG_KEY_INFO, "DisplayState", MainWifiController.Translator["connection_lost"]);
                     MainWifiController.MainPage.DisplayState(MainWifiController.Translator["connection_lost"]);
                 }
-                MainWifiController.SettingsPage.Navigation.PopAllPopupAsync(true);
+                MainWifiController.MainPage.Navigation.PopAllPopupAsync(true);
                 DebugController.PrintToConsole(GetType().Name, methodName, DebugController.DEBUG_KEY_INFO, "PopAllPopupAsync");
                 MainWifiController.MainPage.IconsDisabled();
                 DebugController.PrintToConsole(GetType().Name, methodName, DebugController.DEBUG_KEY_INFO, "IconsDisabled");

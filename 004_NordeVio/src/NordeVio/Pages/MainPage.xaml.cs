@@ -48,6 +48,7 @@ namespace NordeVio.Pages
 
 
             MainWifiController.MainPage.BackgroundImage = "ic_background";
+            ThemesController.ChangeTheme((string)ConfigurationController.GetProperties("theme", "modern"));
 
 
             // choose the search button icon depending on the searchModWifi config

@@ -92,7 +92,7 @@ namespace IxrinixRCplusApplication.ViewModels.Wifi
                 else if (CharacteristicOnOff == "FF")
                 {
                     if (PowerLightIcon != "0")
-                    { PowerLightIcon = "0"; }
+                    { PowerLightIcon = "ic_power_switch_off"; }
                     MainWifiController.MainPage.IconsDisabled();
                 }
             }
