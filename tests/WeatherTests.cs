@@ -25,6 +25,8 @@ namespace Tests
         {
             Server = new WeatherServer();
             Environment.SetEnvironmentVariable("POOL_WEATHER_URL", Server.Url);
+            // The app blocks pool threads (.Result, Thread.Sleep) while the in-process device stand-ins answer on the pool.
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
         }
     }
 
