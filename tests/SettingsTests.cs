@@ -29,7 +29,6 @@ namespace Tests
             NewProcess();
             Environment.SetEnvironmentVariable("POOL_BLE_DEVICES", null);
             Environment.SetEnvironmentVariable("POOL_WIFI_SSID", null);
-            Environment.SetEnvironmentVariable("POOL_UDP_BROADCAST", null);
         }
 
         /// <summary>What a new process has: the theme, the debug menu and the build switch are statics.</summary>

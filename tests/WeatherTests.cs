@@ -25,6 +25,8 @@ namespace Tests
         {
             Server = new WeatherServer();
             Environment.SetEnvironmentVariable("POOL_WEATHER_URL", Server.Url);
+            // No test sends a discovery probe to 255.255.255.255, even from a search still running after its test.
+            Environment.SetEnvironmentVariable("POOL_UDP_BROADCAST", "127.255.255.255");
             // The app blocks pool threads (.Result, Thread.Sleep) while the in-process device stand-ins answer on the pool.
             System.Threading.ThreadPool.SetMinThreads(64, 64);
         }

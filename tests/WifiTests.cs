@@ -28,7 +28,6 @@ namespace Tests
         {
             devices.ForEach(d => d.Dispose());
             Thread.Sleep(1000);   // the app's reader sees the connection end before the next app starts
-            Environment.SetEnvironmentVariable("POOL_UDP_BROADCAST", null);
         }
 
         private WifiDevice Device(string id, string ip)
