@@ -61,8 +61,8 @@ namespace Tests
         {
             Device("wil", "127.0.0.2");   // pushes "5 E 18 FE": purple, brightness 2, speed 1, on
             var host = StartAndConnect();
+            Assert.True(host.WaitUntil(Shows("light_brightness: ic_brightness_medium_high"), Wait), host.Screen());   // the pushed state
             var screen = host.Screen();
-            Assert.Contains("light_brightness: ic_brightness_medium_high", screen);
             Assert.Contains("light_speed: ic_light_speed_medium", screen);
             Assert.Contains("light_purple: ic_projector_purple.png", screen);
             // The tile of the pushed colour is highlighted (its background), the others not.

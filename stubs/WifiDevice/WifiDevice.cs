@@ -138,8 +138,9 @@ namespace Stubs.WifiDevice
                 catch (Exception) { return; }
                 lock (clients) clients.Add(client);
                 Print("app connected from " + client.Client.RemoteEndPoint);
-                Send(client, StateMessage());
-                _ = Task.Run(() => Serve(client));
+                // The first push comes a moment after the accept, as from a real box: the app marks the link
+                // "on" once its connect returns, and the pushed state must come after that.
+                _ = Task.Run(async () => { await Task.Delay(500); Send(client, StateMessage()); Serve(client); });
             }
         }
 
