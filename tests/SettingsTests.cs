@@ -19,7 +19,6 @@ namespace Tests
         {
             Environment.SetEnvironmentVariable("POOL_APP_DATA", Path.Combine(Path.GetTempPath(), "pool-apps-settings-" + Guid.NewGuid().ToString("N")));
             Environment.SetEnvironmentVariable("POOL_BLE_DEVICES", "wil");
-            Environment.SetEnvironmentVariable("POOL_UDP_BROADCAST", "127.255.255.255");
             SimulatedRadio.Reset();
             NewProcess();
         }

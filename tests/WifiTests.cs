@@ -21,7 +21,6 @@ namespace Tests
         public WifiTests()
         {
             Environment.SetEnvironmentVariable("POOL_APP_DATA", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pool-apps-tests-wifi"));
-            Environment.SetEnvironmentVariable("POOL_UDP_BROADCAST", "127.255.255.255");
         }
 
         public void Dispose()
