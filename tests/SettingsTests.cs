@@ -41,6 +41,7 @@ namespace Tests
                     var menu = MainWifiController.popupSecretDebugMenu;
                     menu.secret_debug_menu_taps = 0;
                     menu.debug_show_everything = menu.debug_show_debug_button = false;
+                    MainWifiController.SettingsPage = null;
                 });
         }
 
@@ -195,6 +196,22 @@ namespace Tests
             screen = host.Send("pick picker HomeNet-5G");
             Assert.Contains("Entry wifi_ssid: \"HomeNet-5G\"", screen);
             Assert.Contains("Entry wifi_password: \"secret123\"", screen);
+        }
+
+        [Fact]
+        public void WifiCredentialsFromTheVelviriaSettingsPageStartTheWifiSearch()
+        {
+            var host = ConnectNordeVio();
+            PhoneJoins("HomeNet");
+            host.Send("tap ToolVelviriaSettings");   // the settings page (gear) is never built in this start
+            host.Send("tap connect_ble");   // a new Bluetooth search first
+            Assert.True(host.WaitUntil(s => s.Contains("Entry wifi_ssid: \"HomeNet\""), Wait), host.Screen());
+            host.Send("set wifi_password secret123");
+            lock (Acr.UserDialogs.UserDialogs.Log) Acr.UserDialogs.UserDialogs.Log.Clear();
+            host.Send("tap wifi_send");
+            Assert.True(host.WaitUntil(_ => Written().Contains("{ssid:HomeNet,pwd:secret123}"), Wait), string.Join("\n", Written()));
+            // 15 s later the Wi-Fi search runs (no Wi-Fi projector answers here).
+            Assert.True(host.WaitUntil(_ => Log().SkipWhile(l => l != "[loading] Wi-Fi is starting").SkipWhile(l => l != "[loading] Scanning...").Contains("[loading-hidden]"), Wait), host.Screen());
         }
     }
 }

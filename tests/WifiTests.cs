@@ -40,7 +40,11 @@ namespace Tests
         private static AndroidHost Start(bool wifi)
         {
             var host = AndroidHost.Start("NordeVio");
-            MainLoop.Instance.Run(() => ConfigurationController.SetProperties("searchModWifi", wifi));
+            MainLoop.Instance.Run(() =>
+            {
+                ConfigurationController.SetProperties("searchModWifi", wifi);
+                MainWifiController.FreezeFavoriteColor = 0;   // as in a new process (a transport switch sets it)
+            });
             return host;
         }
 
@@ -122,8 +126,10 @@ namespace Tests
             Assert.True(host.WaitUntil(s => s.StartsWith("== Connection lost ") && s.Contains("light_red: ic_projector_red_disabled.png"), Wait), host.Screen());
         }
 
-        [Fact]
-        public void SettingsSwitchTheTransportToWifiAndBack()
+        [Theory]
+        [InlineData("ToolSettings")]           // SettingsPage
+        [InlineData("ToolVelviriaSettings")]   // VelviriaSettingsPage
+        public void SettingsSwitchTheTransportToWifiAndBack(string settings)
         {
             var device = Device("wil", "127.0.0.2");
             SimulatedRadio.Reset();
@@ -131,16 +137,16 @@ namespace Tests
             host.Send("tap ToolWifi");
             Assert.True(host.WaitUntil(s => s.StartsWith("== Connected Bluetooth "), Wait), host.Screen());
 
-            host.Send("tap ToolSettings");
+            host.Send("tap " + settings);
             host.Send("tap toggle_mod_button_wifi");
-            host.Send("answer yes");   // {"projecteur":250} over Bluetooth, 15 s, then the Wi-Fi search
+            host.Send("answer yes");   // {"projecteur":250} over Bluetooth, a wait, then the Wi-Fi search
             Assert.True(host.WaitUntil(s => s.StartsWith("== Connected Wifi ") && s.Contains("[ToolWifi: ic_search_wifi.png]"), Wait), host.Screen());
             lock (SimulatedRadio.Writes)
                 Assert.Contains(SimulatedRadio.Writes, w => w.Text == "{\"projecteur\":250}");
 
-            host.Send("tap ToolSettings");
+            host.Send("tap " + settings);
             host.Send("tap toggle_mod_button_ble");
-            host.Send("answer yes");   // "C" three times over UDP, 15 s, then the Bluetooth search
+            host.Send("answer yes");   // "C" three times over UDP, a wait, then the Bluetooth search
             Assert.True(host.WaitUntil(s => s.StartsWith("== Connected Bluetooth ") && s.Contains("[ToolWifi: ic_search_ble.png]"), Wait), host.Screen());
             lock (device.Datagrams)
                 Assert.Equal(3, device.Datagrams.Count(d => d == "C"));

@@ -380,7 +380,10 @@ namespace Library_Wifi_Xamarin.Components
             // The device is switched to Wi-Fi mode, and the scan starts only after
             // WAIT_TIME_DEVICE_BLE_TO_WIFI, which is 15000 ms or 15 seconds, giving the device
             // time to come up on Wi-Fi.
-            MainWifiController.SettingsPage.ToggleModWifiFunction(); DebugController.PrintToConsole(GetType().Name, MethodName, "INFOS", "ToggleModWifiFunction");
+            // Started from the Velviria settings page, the settings page may never have been built.
+            if (MainWifiController.SettingsPage != null) { MainWifiController.SettingsPage.ToggleModWifiFunction(); }
+            else { MainWifiController.VelviriaSettingsPage.ToggleModWifiFunction(); }
+            DebugController.PrintToConsole(GetType().Name, MethodName, "INFOS", "ToggleModWifiFunction");
 
             LoadingController.StartLoading(MainWifiController.Translator["wifi_warming_up"]); DebugController.PrintToConsole(GetType().Name, MethodName, "INFOS", "StartLoading", MainWifiController.Translator["wifi_warming_up"]);
 

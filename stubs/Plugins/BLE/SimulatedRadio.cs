@@ -380,7 +380,8 @@ namespace Plugin.BLE
             while (HasFrames && _frame < _data.Frames.Count - 1)
             {
                 await Task.Delay(300);
-                if (!Notifying) return;
+                // Checked again after the wait: a reconnection may have started another sender meanwhile.
+                if (!Notifying || _frame >= _data.Frames.Count - 1) return;
                 _frame++;
                 Notify(SimulatedRadio.Bytes(_data.Frames[_frame], null));
             }
