@@ -38,9 +38,7 @@ namespace Tests
             if (Application.Current != null)   // MainWifiController is built on the app's main thread
                 MainLoop.Instance.Run(() =>
                 {
-                    var menu = MainWifiController.popupSecretDebugMenu;
-                    menu.secret_debug_menu_taps = 0;
-                    menu.debug_show_everything = menu.debug_show_debug_button = false;
+                    MainWifiController.popupSecretDebugMenu = new Library_Wifi_Xamarin.Components.SecretDebugMenu();
                     MainWifiController.SettingsPage = null;
                 });
         }
@@ -126,11 +124,13 @@ namespace Tests
             Assert.Contains("Switch stay_connected_in_background_switch: on", host.Send("tap ToolSettings"));
         }
 
-        [Fact]
-        public void SecretDebugMenuOpensAfterTenTapsAndItsSwitchesSetTheFlags()
+        [Theory]
+        [InlineData("ToolSettings", "SettingsPage")]
+        [InlineData("ToolVelviriaSettings", "VelviriaSettingsPage")]   // the settings page (gear) is never built in this start
+        public void SecretDebugMenuOpensAfterTenTapsAndItsSwitchesSetTheFlags(string settings, string page)
         {
             var host = AndroidHost.Start("NordeVio");
-            host.Send("tap ToolSettings");
+            host.Send("tap " + settings);
             Acr.UserDialogs.UserDialogs.Log.Clear();
             for (int i = 0; i < 10; i++)
                 Assert.Contains("Button secret_debug_menu: \"\"", host.Send("tap secret_debug_menu"));
@@ -140,7 +140,7 @@ namespace Tests
             Assert.Contains("(SecretDebugMenu)", host.Send("tap secret_debug_menu"));
             host.Send("set debug_show_debug_button_switch on");
             host.Send("set debug_show_everything_switch on");
-            Assert.Contains("(SettingsPage)", host.Send("back"));
+            Assert.Contains("(" + page + ")", host.Send("back"));
 
             // The pages read the flags when they are built: the app starts again in the same process.
             host = AndroidHost.Start("NordeVio");
@@ -212,6 +212,7 @@ namespace Tests
             Assert.True(host.WaitUntil(_ => Written().Contains("{ssid:HomeNet,pwd:secret123}"), Wait), string.Join("\n", Written()));
             // 15 s later the Wi-Fi search runs (no Wi-Fi projector answers here).
             Assert.True(host.WaitUntil(_ => Log().SkipWhile(l => l != "[loading] Wi-Fi is starting").SkipWhile(l => l != "[loading] Scanning...").Contains("[loading-hidden]"), Wait), host.Screen());
+            Assert.DoesNotContain("(InfoWifiPopup)", host.Screen());   // the association closed it
         }
     }
 }

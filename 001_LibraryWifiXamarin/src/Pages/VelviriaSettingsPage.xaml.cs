@@ -202,9 +202,10 @@ namespace Library_Wifi_Xamarin.Pages
                 MainWifiController.popupSecretDebugMenu.secret_debug_menu_taps += 1;
                 DebugController.PrintToConsole(GetType().Name, method, "INFOS", "secret_debug_menu_taps", MainWifiController.popupSecretDebugMenu.secret_debug_menu_taps);
                 if (!secret_debug_menu_on) {
-                    // The popup is pushed through the settings page's navigation, not through this
-                    // page. The call is not awaited, so the flag is set before the popup appears.
-                    MainWifiController.SettingsPage.Navigation.PushPopupAsync(MainWifiController.popupSecretDebugMenu);
+                    // The popup is pushed through the main page's navigation (the settings page may
+                    // never have been built). The call is not awaited, so the flag is set before the
+                    // popup appears.
+                    MainWifiController.MainPage.Navigation.PushPopupAsync(MainWifiController.popupSecretDebugMenu);
                     secret_debug_menu_on = true;
                 }
 

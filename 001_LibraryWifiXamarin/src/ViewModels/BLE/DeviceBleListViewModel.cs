@@ -1661,7 +1661,7 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
                             {
                                 DebugController.PrintToConsole(GetType().Name, methodName, DebugController.DEBUG_KEY_INFO, "DisplayState", MainWifiController.Translator["successful_association"]);
                                 MainWifiController.MainPage.DisplayState(MainWifiController.Translator["successful_association"]);
-                                await MainWifiController.SettingsPage.Navigation.PopAllPopupAsync(true);
+                                await MainWifiController.MainPage.Navigation.PopAllPopupAsync(true);
                                 DebugController.PrintToConsole(GetType().Name, methodName, DebugController.DEBUG_KEY_INFO, "PopAllPopupAsync");
                                 LoadingController.StopLoading();
                                 DebugController.PrintToConsole(GetType().Name, methodName, DebugController.DEBUG_KEY_INFO, "stopLoading");
