@@ -1,5 +1,5 @@
 // Issue 6, Meteor part: the BLE jobs of Meteor, each from the app's start in the host in process, against the
-// simulated controllers of stubs/Plugins/BLE/ble-devices.json (meteor2, meteor2b: METEOR2; meteorxc: METEORXC electrolysis PROG; meteorxc2: REG with ORP).
+// simulated controllers of stubs/Plugins/BLE/ble-devices.json (meteor2, meteor2b: METEOR2, meteor2b's Aux1 from 00:00; meteorxc: METEORXC electrolysis PROG; meteorxc2: REG with ORP, production off).
 using System;
 using System.IO;
 using System.Linq;
@@ -83,6 +83,13 @@ namespace Tests
         }
 
         [Fact]
+        public void AControllerWhoseAux1StartsAtMidnightTakesCommands()
+        {
+            var host = Connected(StartAndSearch("meteor2b"), "Picker_4_Fct_Modes: \"AUTO\"");
+            Writes(host, "pick Filtration/Picker_4_Fct_Modes ON", "{\"m1\":[0,1]}");   // the guard reads the water temperature
+        }
+
+        [Fact]
         public void NoneInRangeEndsInTheNoDeviceMessage()
         {
             var host = StartAndSearch("none");
@@ -129,6 +136,8 @@ namespace Tests
         {
             var host = Connected(StartAndSearch("meteorxc"), "ORP ComponantF");
             Assert.DoesNotContain("WaterLevel", host.Screen());   // model number METEORXC
+            Assert.Contains("Label: \"Chlorine production:\"", host.Screen());   // its production bit is set
+            Assert.DoesNotContain(MainWifiController.Translator["production_disabled"], host.Screen());
             Writes(host, "pick components_Picker_6_Fct_Elec_Modes_XC AUTO", "{\"m1\":[4,-3]}");
             Writes(host, "pick ComponantE/PickerTimeSpan_p1_on 05:00", "{\"el\":[10,20]}");
             HelpOpens(host, "help_electrolysis_phone_XC", "help_xc_electrolysis");
@@ -139,6 +148,7 @@ namespace Tests
         public void XcOrpSetpointWritesAndALostLinkIsShown()
         {
             var host = Connected(StartAndSearch("meteorxc2"), "SliderCustom: ");
+            Assert.Contains("Label: \"" + MainWifiController.Translator["production_disabled"] + "\"", host.Screen());   // its production bit is clear
             Writes(host, "set ComponantF/SliderCustom 70", "{\"ps\":70}");
             Assert.Contains("(HelpPopup)", host.Send("tap help_orp_phone"));
 

@@ -25,12 +25,14 @@ namespace Tests
 
         public void Dispose()
         {
-            NewProcess();
+            Environment.SetEnvironmentVariable("POOL_APP_DATA", Path.Combine(Path.GetTempPath(), "pool-apps-settings-" + Guid.NewGuid().ToString("N")));
+            NewProcess();   // the next tests start with no debug flag
             Environment.SetEnvironmentVariable("POOL_BLE_DEVICES", null);
             Environment.SetEnvironmentVariable("POOL_WIFI_SSID", null);
         }
 
-        /// <summary>What a new process has: the theme, the debug menu and the build switch are statics.</summary>
+        /// <summary>What a new process has: the theme, the debug menu and the build switch are statics; the menu
+        /// reads the stored properties of POOL_APP_DATA, as the new app it is built with.</summary>
         private static void NewProcess()
         {
             ThemesController.CurrentTheme = null;
@@ -38,9 +40,32 @@ namespace Tests
             if (Application.Current != null)   // MainWifiController is built on the app's main thread
                 MainLoop.Instance.Run(() =>
                 {
+                    new Application();
                     MainWifiController.popupSecretDebugMenu = new Library_Wifi_Xamarin.Components.SecretDebugMenu();
                     MainWifiController.SettingsPage = null;
                 });
+        }
+
+        /// <summary>Opens a settings page: the gear, or the Velviria page through the library's command, which
+        /// neither app binds (the page is also the BLE equipment picker).</summary>
+        internal static string OpenSettings(AndroidHost host, string page)
+        {
+            if (page == "SettingsPage")
+                return host.Send("tap ToolSettings");
+            MainLoop.Instance.Run(() => MainWifiController.MainPage.ShowVelviriaSettingsCmd.Execute(null));
+            return host.Send("show");
+        }
+
+        /// <summary>Taps the settings page's secret button until the debug menu opens.</summary>
+        private static void OpenDebugMenu(AndroidHost host)
+        {
+            Acr.UserDialogs.UserDialogs.Log.Clear();
+            for (int i = 0; i < 10; i++)
+                Assert.Contains("Button secret_debug_menu: \"\"", host.Send("tap secret_debug_menu"));
+            var screen = host.Send("tap secret_debug_menu");
+            Assert.Contains("[alert] Debug Menu Unlocked", Acr.UserDialogs.UserDialogs.Log);
+            Assert.Contains("Button secret_debug_menu: \"Debug Menu\"", screen);
+            Assert.Contains("(SecretDebugMenu)", host.Send("tap secret_debug_menu"));
         }
 
         private static object Property(string key) => MainLoop.Instance.Run(() => Application.Current.Properties.TryGetValue(key, out var v) ? v : null);
@@ -125,30 +150,43 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("ToolSettings", "SettingsPage")]
-        [InlineData("ToolVelviriaSettings", "VelviriaSettingsPage")]   // the settings page (gear) is never built in this start
-        public void SecretDebugMenuOpensAfterTenTapsAndItsSwitchesSetTheFlags(string settings, string page)
+        [InlineData("SettingsPage")]
+        [InlineData("VelviriaSettingsPage")]   // the settings page (gear) is never built in this start
+        public void DebugMenuOpensAfterTenTapsAndTheNextStartShowsTheDebugButton(string page)
         {
             var host = AndroidHost.Start("NordeVio");
-            host.Send("tap " + settings);
-            Acr.UserDialogs.UserDialogs.Log.Clear();
-            for (int i = 0; i < 10; i++)
-                Assert.Contains("Button secret_debug_menu: \"\"", host.Send("tap secret_debug_menu"));
-            var screen = host.Send("tap secret_debug_menu");
-            Assert.Contains("[alert] Debug Menu Unlocked", Acr.UserDialogs.UserDialogs.Log);
-            Assert.Contains("Button secret_debug_menu: \"Debug Menu\"", screen);
-            Assert.Contains("(SecretDebugMenu)", host.Send("tap secret_debug_menu"));
+            Assert.DoesNotContain("PressMeButton", host.Screen());
+            OpenSettings(host, page);
+            OpenDebugMenu(host);
             host.Send("set debug_show_debug_button_switch on");
-            host.Send("set debug_show_everything_switch on");
             Assert.Contains("(" + page + ")", host.Send("back"));
 
-            // The pages read the flags when they are built: the app starts again in the same process.
+            // The pages read the flags when they are built: a new start, as a new process.
+            NewProcess();
             host = AndroidHost.Start("NordeVio");
             Assert.Contains("Button PressMeButton: \"I was just clicked!\"", host.Send("tap PressMeButton"));
+        }
+
+        [Fact]
+        public void ShowEverythingIsKeptForTheNextStartWhereTheElectrolysisSetpointWrites()
+        {
+            Environment.SetEnvironmentVariable("POOL_BLE_DEVICES", "meteor2");
+            var host = AndroidHost.Start("Meteor");
+            host.Send("tap ic_settings");
+            OpenDebugMenu(host);
+            host.Send("set debug_show_everything_switch on");
+
+            NewProcess();
             host = AndroidHost.Start("Meteor");
-            screen = host.Screen();
+            var screen = host.Screen();
             foreach (var block in new[] { "WaterLevel ComponantD", "Electrolyse ComponantE", "ORP ComponantF", "pH ComponantG", "pH ComponantJ" })
                 Assert.Contains(block, screen);
+            // On a METEOR2 (time setpoint shown) whose status 1 gives the pH+ mode, the setpoint slider writes.
+            host.Send("tap ic_search_ble");
+            Assert.True(host.WaitUntil(s => s.StartsWith("== Connected Bluetooth  (MainPage)"), Wait), host.Screen());
+            host.Settle();
+            host.Send("set ComponantE/SliderCustom 10");
+            Assert.True(host.WaitUntil(_ => Written().Contains("{\"ep\":10}"), Wait), string.Join("\n", Written()));
         }
 
         [Fact]
@@ -203,7 +241,7 @@ namespace Tests
         {
             var host = ConnectNordeVio();
             PhoneJoins("HomeNet");
-            host.Send("tap ToolVelviriaSettings");   // the settings page (gear) is never built in this start
+            OpenSettings(host, "VelviriaSettingsPage");   // the settings page (gear) is never built in this start
             host.Send("tap connect_ble");   // a new Bluetooth search first
             Assert.True(host.WaitUntil(s => s.Contains("Entry wifi_ssid: \"HomeNet\""), Wait), host.Screen());
             host.Send("set wifi_password secret123");

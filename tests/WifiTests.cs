@@ -26,6 +26,8 @@ namespace Tests
         public void Dispose()
         {
             devices.ForEach(d => d.Dispose());
+            // The app drops its BLE link: the next start has none, as a new process.
+            MainLoop.Instance.Run(() => MainWifiController.BleController.DeviceBleListVM.DisconnectAllDevices());
             Thread.Sleep(1000);   // the app's reader sees the connection end before the next app starts
         }
 
@@ -110,6 +112,18 @@ namespace Tests
         }
 
         [Fact]
+        public void MeteorOverWifiTakesCommands()
+        {
+            var device = Device("meteor", "127.0.0.2");
+            Start(wifi: true);   // the stored transport
+            var host = AndroidHost.Start("Meteor");
+            host.Send("tap ic_search_wifi.png");
+            Assert.True(host.WaitUntil(s => s.StartsWith("== Connected Wifi ") && s.Contains("Picker_4_Fct_Modes: \"PROG\""), Wait), host.Screen());   // a frame is decoded
+            host.Send("pick Filtration/Picker_4_Fct_Modes ON");
+            Assert.True(host.WaitUntil(_ => { lock (device.Commands) return device.Commands.Contains("{\"m1\":[0,1]}"); }, Wait), host.Screen());
+        }
+
+        [Fact]
         public void NoProjectorEndsInUnsuccessfulSearch()
         {
             var host = Start(wifi: true);
@@ -127,8 +141,8 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("ToolSettings")]           // SettingsPage
-        [InlineData("ToolVelviriaSettings")]   // VelviriaSettingsPage
+        [InlineData("SettingsPage")]
+        [InlineData("VelviriaSettingsPage")]
         public void SettingsSwitchTheTransportToWifiAndBack(string settings)
         {
             var device = Device("wil", "127.0.0.2");
@@ -137,14 +151,14 @@ namespace Tests
             host.Send("tap ToolWifi");
             Assert.True(host.WaitUntil(s => s.StartsWith("== Connected Bluetooth "), Wait), host.Screen());
 
-            host.Send("tap " + settings);
+            SettingsTests.OpenSettings(host, settings);
             host.Send("tap toggle_mod_button_wifi");
             host.Send("answer yes");   // {"projecteur":250} over Bluetooth, a wait, then the Wi-Fi search
             Assert.True(host.WaitUntil(s => s.StartsWith("== Connected Wifi ") && s.Contains("[ToolWifi: ic_search_wifi.png]"), Wait), host.Screen());
             lock (SimulatedRadio.Writes)
                 Assert.Contains(SimulatedRadio.Writes, w => w.Text == "{\"projecteur\":250}");
 
-            host.Send("tap " + settings);
+            SettingsTests.OpenSettings(host, settings);
             host.Send("tap toggle_mod_button_ble");
             host.Send("answer yes");   // "C" three times over UDP, a wait, then the Bluetooth search
             Assert.True(host.WaitUntil(s => s.StartsWith("== Connected Bluetooth ") && s.Contains("[ToolWifi: ic_search_ble.png]"), Wait), host.Screen());

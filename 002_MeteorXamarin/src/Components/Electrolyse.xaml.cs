@@ -234,7 +234,7 @@ namespace Meteor_Xamarin.Components
             ComponantE.Children.Add(expectedDurationLayout);
 
             var productionDisabledLabel = new Label();
-            productionDisabledLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("DeviceBleListVM.Characteristic2.EC_PRODUC", converter: inverseBoolean));
+            productionDisabledLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("DeviceBleListVM.Characteristic2.EC_PROD", converter: inverseBoolean));
             productionDisabledLabel.Style = GetResource<Style>("zallazoLabelTitle");
             productionDisabledLabel.SetBinding(Label.TextProperty, new Binding("Translator[production_disabled]"));
             ComponantE.Children.Add(productionDisabledLabel);
@@ -242,7 +242,7 @@ namespace Meteor_Xamarin.Components
             var productionLayout = new StackLayout();
             Grid.SetRow(productionLayout, 2);
             Grid.SetColumn(productionLayout, 1);
-            productionLayout.SetBinding(VisualElement.IsVisibleProperty, new Binding("DeviceBleListVM.Characteristic2.EC_PRODUC"));
+            productionLayout.SetBinding(VisualElement.IsVisibleProperty, new Binding("DeviceBleListVM.Characteristic2.EC_PROD"));
 
             Label productionPausedLabel = CreateLabel("zallazoLabelTitle", false, "Translator[production_paused]", null);
             productionPausedLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("DeviceBleListVM.Characteristic2.EC_PWAIT"));

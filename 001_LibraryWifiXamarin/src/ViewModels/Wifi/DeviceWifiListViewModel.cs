@@ -373,13 +373,14 @@ namespace Library_Wifi_Xamarin.ViewModels.Wifi
             DebugController.PrintToConsole($"{GetType().Name}", $"{methode}", "INFOS", $"water_temp test", MainWifiController.WifiController.DeviceWifiListVM.Characteristic1.water_temp);
             // When the private service identifier is anything other than this value, a write is
             // sent only once the active transport has reported readings. "Not fully connected"
-            // means water_temp and ax1_on_halfhours are both still 0. When the identifier equals
+            // means water_temp (decoded into Characteristic2) and ax1_on_halfhours are both still 0,
+            // read where both transports' frames are decoded. When the identifier equals
             // this value, that check is skipped entirely.
             if (ConfigurationController.ZALLAZO_PRIVATE_SERVICE != "965d5ba9-e309-4de6-9ed6-2f10c79e6c9a")
             {
                 if (mode_wifi == false)
                 {
-                    if (MainWifiController.BleController.DeviceBleListVM.Characteristic1.water_temp == 0 && MainWifiController.BleController.DeviceBleListVM.Characteristic1.ax1_on_halfhours == 0)
+                    if (MainWifiController.BleController.DeviceBleListVM.Characteristic2.water_temp == 0 && MainWifiController.BleController.DeviceBleListVM.Characteristic1.ax1_on_halfhours == 0)
                     {
                         DebugController.PrintToConsole($"{GetType().Name}", $"{methode}", "INFOS", $"ABORT 1 : we are not fully connected");
                         return;
@@ -389,7 +390,7 @@ namespace Library_Wifi_Xamarin.ViewModels.Wifi
                 }
                 else
                 {
-                    if (MainWifiController.WifiController.DeviceWifiListVM.Characteristic1.water_temp == 0 && MainWifiController.WifiController.DeviceWifiListVM.Characteristic1.ax1_on_halfhours == 0)
+                    if (MainWifiController.BleController.DeviceBleListVM.Characteristic2.water_temp == 0 && MainWifiController.BleController.DeviceBleListVM.Characteristic1.ax1_on_halfhours == 0)
                     {
                         DebugController.PrintToConsole($"{GetType().Name}", $"{methode}", "INFOS", $"ABORT 3 : we are not fully connected");
                         return;

@@ -45,7 +45,6 @@ namespace NordeVio.Pages
             // The XAML sets these commands to null, so they are only wired up here.
             this.ToolWifi.Command = this.RefreshCommand;
             this.ToolSettings.Command = this.ShowSettingsCmd;
-            this.ToolVelviriaSettings.Command = this.ShowVelviriaSettingsCmd;
 
 
             MainWifiController.MainPage.BackgroundImage = "ic_background";
