@@ -17,7 +17,7 @@ namespace Tests
 
         public SettingsTests()
         {
-            Environment.SetEnvironmentVariable("POOL_APP_DATA", Path.Combine(Path.GetTempPath(), "pool-apps-settings-" + Guid.NewGuid().ToString("N")));
+            NewAppData();
             Environment.SetEnvironmentVariable("POOL_BLE_DEVICES", "wil");
             SimulatedRadio.Reset();
             NewProcess();
@@ -25,11 +25,13 @@ namespace Tests
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("POOL_APP_DATA", Path.Combine(Path.GetTempPath(), "pool-apps-settings-" + Guid.NewGuid().ToString("N")));
+            NewAppData();
             NewProcess();   // the next tests start with no debug flag
             Environment.SetEnvironmentVariable("POOL_BLE_DEVICES", null);
             Environment.SetEnvironmentVariable("POOL_WIFI_SSID", null);
         }
+
+        private static void NewAppData() => Environment.SetEnvironmentVariable("POOL_APP_DATA", Path.Combine(Path.GetTempPath(), "pool-apps-settings-" + Guid.NewGuid().ToString("N")));
 
         /// <summary>What a new process has: the theme, the debug menu and the build switch are statics; the menu
         /// reads the stored properties of POOL_APP_DATA, as the new app it is built with.</summary>
