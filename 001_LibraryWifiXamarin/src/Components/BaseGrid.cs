@@ -45,26 +45,31 @@ namespace Library_Wifi_Xamarin.Components
 			// null gets no handler until the binding context changes again.
 			if (MainWifiController.MainPage?.bindingContext?.DeviceWifiListVM?.Characteristic1 != null)
 			{
+                MainWifiController.MainPage.bindingContext.DeviceWifiListVM.Characteristic1.PropertyChanged -= CharacteristicPropertyChanged;
                 MainWifiController.MainPage.bindingContext.DeviceWifiListVM.Characteristic1.PropertyChanged += CharacteristicPropertyChanged;
             }
 
             if (MainWifiController.MainPage?.bindingContext?.DeviceBleListVM?.Characteristic1 != null)
             {
+                MainWifiController.MainPage.bindingContext.DeviceBleListVM.Characteristic1.PropertyChanged -= CharacteristicPropertyChanged;
                 MainWifiController.MainPage.bindingContext.DeviceBleListVM.Characteristic1.PropertyChanged += CharacteristicPropertyChanged;
             }
 
             if (MainWifiController.MainPage?.bindingContext?.DeviceBleListVM?.Characteristic2 != null)
             {
+                MainWifiController.MainPage.bindingContext.DeviceBleListVM.Characteristic2.PropertyChanged -= CharacteristicPropertyChanged;
                 MainWifiController.MainPage.bindingContext.DeviceBleListVM.Characteristic2.PropertyChanged += CharacteristicPropertyChanged;
             }
 
             if (MainWifiController.MainPage?.bindingContext?.DeviceBleListVM?.Characteristic3 != null)
             {
+                MainWifiController.MainPage.bindingContext.DeviceBleListVM.Characteristic3.PropertyChanged -= CharacteristicPropertyChanged;
                 MainWifiController.MainPage.bindingContext.DeviceBleListVM.Characteristic3.PropertyChanged += CharacteristicPropertyChanged;
             }
 
             if (MainWifiController.MainPage?.bindingContext?.DeviceBleListVM?.Characteristic4 != null)
             {
+                MainWifiController.MainPage.bindingContext.DeviceBleListVM.Characteristic4.PropertyChanged -= CharacteristicPropertyChanged;
                 MainWifiController.MainPage.bindingContext.DeviceBleListVM.Characteristic4.PropertyChanged += CharacteristicPropertyChanged;
             }
 		}
