@@ -252,8 +252,9 @@ namespace Library_Wifi_Xamarin.Controllers
             if (decString == null)
                 return "";
 
-            // Returns the type name of the byte array, not the bytes themselves.
-            return Encoding.UTF8.GetBytes(decString).ToString();
+            // Reads whitespace-separated decimal character codes, for example "65 66" gives "AB".
+            return string.Concat(decString.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)
+                .Select(d => Convert.ToChar(int.Parse(d, CultureInfo.InvariantCulture))));
         }
 
         /// <summary>
