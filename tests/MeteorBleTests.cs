@@ -34,7 +34,8 @@ namespace Tests
 
         private static AndroidHost Connected(AndroidHost host, string shown)
         {
-            Assert.True(host.WaitUntil(s => s.StartsWith("== Connected Bluetooth  (MainPage)") && s.Contains(shown), Wait), host.Screen());
+            // The app takes commands once its scan has ended (write permission back on), a little after the screen says connected.
+            Assert.True(host.WaitUntil(s => s.StartsWith("== Connected Bluetooth  (MainPage)") && s.Contains(shown) && MainWifiController.EnablePermissionToWriteOnZALLAZODevices, Wait), host.Screen());
             host.Settle();
             return host;
         }

@@ -185,7 +185,7 @@ namespace Tests
                 Assert.Contains(block, screen);
             // On a METEOR2 (time setpoint shown) whose status 1 gives the pH+ mode, the setpoint slider writes.
             host.Send("tap ic_search_ble");
-            Assert.True(host.WaitUntil(s => s.StartsWith("== Connected Bluetooth  (MainPage)"), Wait), host.Screen());
+            Assert.True(host.WaitUntil(s => s.StartsWith("== Connected Bluetooth  (MainPage)") && MainWifiController.EnablePermissionToWriteOnZALLAZODevices, Wait), host.Screen());
             host.Settle();
             host.Send("set ComponantE/SliderCustom 10");
             Assert.True(host.WaitUntil(_ => Written().Contains("{\"ep\":10}"), Wait), string.Join("\n", Written()));

@@ -11,8 +11,8 @@ namespace Library_Wifi_Xamarin.Controllers
     public static class LoadingController
     {
         /// <summary>
-        /// This one source is shared by every loading session, and its token is never passed to the
-        /// timeout loop.
+        /// A new source is created for each loading session, and its token is read by that
+        /// session's timeout loop.
         /// </summary>
         private static CancellationTokenSource source = new CancellationTokenSource();
 
@@ -30,6 +30,8 @@ namespace Library_Wifi_Xamarin.Controllers
             // The flag must be set before the watchdog starts, because the loop exits at once
             // while it is false.
             MainWifiController.isLoading = true;
+            source.Cancel();
+            source = new CancellationTokenSource();
             StopLoadingIfStuck();
         }
 
@@ -52,12 +54,14 @@ namespace Library_Wifi_Xamarin.Controllers
         private static async void StopLoadingIfStuck()
         {
             var i = 0;
+            var token = source.Token;
 
-            // Each StartLoading starts its own loop, and every loop stops as soon as any
-            // StopLoading clears the flag.
-            while (MainWifiController.isLoading)
+            // Each StartLoading starts its own loop, and every loop stops once its session's
+            // token is cancelled or the flag is cleared.
+            while (MainWifiController.isLoading && !token.IsCancellationRequested)
             {
                 await Task.Delay(1000);
+                if (token.IsCancellationRequested) break;
                 i++;
                 if (i != 30) continue;
                 // Hides the dialog first, so the error state is shown without a spinner over it.
