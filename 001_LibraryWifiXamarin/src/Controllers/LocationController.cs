@@ -240,7 +240,7 @@ namespace Library_Wifi_Xamarin.Controllers
                 // case the Xamarin.Essentials lookup is tried instead.
                 if (Latitude == "" && Longitude == "")
                 {
-                    GetPosition2Async();
+                    await GetPosition2Async();
                 }
             }
             catch (Exception e)
