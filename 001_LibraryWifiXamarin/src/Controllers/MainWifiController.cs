@@ -270,9 +270,9 @@ namespace Library_Wifi_Xamarin.Controllers
             var model_number_string_id          = (string)ConfigurationController.GetProperties("ModelNumberStringDeviceId", "ERROR");
             if (model_number_string != "ERROR" && model_number_string_id != "ERROR")
             {
-                // The cache is reused only for the device it was read from; this dereference
-                // throws when no Bluetooth device is connected.
-                if (model_number_string_id == MainWifiController.BleController.ConnectedDevice.Device.Id.ToString())
+                // The cache is reused only for the device it was read from; with no Bluetooth
+                // device connected, the cache is skipped.
+                if (model_number_string_id == MainWifiController.BleController?.ConnectedDevice?.Device?.Id.ToString())
                 {
                     return model_number_string;
                 }
