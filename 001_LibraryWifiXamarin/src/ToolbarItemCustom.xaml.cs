@@ -17,11 +17,18 @@ namespace Library_Wifi_Xamarin
         {
             // Before any hide, Icon_tmp is still null.
             if (isVisible)
-                Icon = Icon_tmp;
+            {
+                if (Icon_tmp != null)
+                {
+                    Icon = Icon_tmp;
+                    Icon_tmp = null;
+                }
+            }
             else
             {
                 // Stores the current icon so a later show can put it back.
-                Icon_tmp = (FileImageSource)Icon;
+                if (Icon_tmp == null)
+                    Icon_tmp = (FileImageSource)Icon;
                 Icon = (FileImageSource)"";
             }
         }
