@@ -1,5 +1,5 @@
 // Issue 6, Meteor part: the BLE jobs of Meteor, each from the app's start in the host in process, against the
-// simulated controllers of stubs/Plugins/BLE/ble-devices.json (meteor2, meteor2b: METEOR2, meteor2b's Aux1 from 00:00; meteorxc: METEORXC electrolysis PROG; meteorxc2: REG with ORP, production off).
+// simulated controllers of stubs/Plugins/BLE/ble-devices.json (meteor2, meteor2b: METEOR2, meteor2b's Aux1 from 00:00; meteorxc: METEORXC electrolysis PROG; meteorxc2: REG with ORP, production off; meteorxc3: AUTO from 07:00, 6 h).
 using System;
 using System.IO;
 using System.Linq;
@@ -143,6 +143,14 @@ namespace Tests
             Writes(host, "pick ComponantE/PickerTimeSpan_p1_on 05:00", "{\"el\":[10,20]}");
             HelpOpens(host, "help_electrolysis_phone_XC", "help_xc_electrolysis");
             HelpOpens(host, "help_orp_phone", "help_xc_orp");
+        }
+
+        [Fact]
+        public void XcInAutoShowsWhenElectrolysisEnds()
+        {
+            var screen = Connected(StartAndSearch("meteorxc3"), "Picker_6_Fct_Elec_Modes_XC: \"AUTO\"").Screen();
+            // Pump start 07:00 (an odd whole hour) plus 6 hours of production.
+            Assert.Contains("Label: \"Start\"\n        Label: \"07:00\"\n        Label: \"End\"\n        Label: \"13:00\"", screen);
         }
 
         [Fact]

@@ -34,8 +34,8 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
         {
             get
             {
-                // Passes the array's ToString() text, not the byte values.
-                return MainWifiController.Formula.DecToAscii(Characteristic?.Value?.ToString());
+                // Passes the byte values as decimal text separated by spaces.
+                return MainWifiController.Formula.DecToAscii(Characteristic?.Value == null ? null : string.Join<byte>(" ", Characteristic.Value));
             }
         }
 
@@ -135,24 +135,23 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "hours_duration", hours_duration);
 
                     // Worked example: begin 7 and duration 5,5 give 12,5. The half hour in this
-                    // sum is removed again at the int.Parse step, and the minutes are rebuilt
-                    // separately from the strings below.
+                    // sum is removed again at the rounding-down step, and the minutes are rebuilt
+                    // separately below.
                     double hours_final = hours_begin + hours_duration;
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "hours_final", hours_begin);
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "hours_final", hours_duration);
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "hours_final", hours_final);
 
                     string strMinutesBegin = MainWifiController.BleController.DeviceBleListVM.Characteristic1.p1_on_halfhours.ToString();
-                    // Keeps only the last character of the start value's text. An even last digit
-                    // is read as ":00" and an odd one as ":30"; any other last character, such as
-                    // the "5" of "12,5", matches neither test below and is carried on unchanged.
-                    strMinutesBegin = strMinutesBegin.Substring(strMinutesBegin.Length - 1);
+                    // Reduced to "1" when the start value has a half hour and to "0" otherwise. An
+                    // even digit is read as ":00" and an odd one as ":30".
+                    strMinutesBegin = hours_begin % 1 != 0 ? "1" : "0";
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "minutes_begin", MainWifiController.BleController.DeviceBleListVM.Characteristic1.p1_on_halfhours);
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "minutes_begin", MainWifiController.BleController.DeviceBleListVM.Characteristic1.p1_on_halfhours);
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "minutes_begin", strMinutesBegin);
 
-                    // Only single digits land here because the previous step cut the text to one
-                    // character.
+                    // Only single digits land here because the previous step reduced the text to
+                    // one digit.
                     if (strMinutesBegin == "0" || strMinutesBegin == "2" || strMinutesBegin == "4" || strMinutesBegin == "6" || strMinutesBegin == "8")
                     {
                         strMinutesBegin = "00";
@@ -166,10 +165,8 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
                     string strMinutesDuration = MainWifiController.BleController.DeviceBleListVM.Characteristic3.prod_clc.ToString();
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "minutes_duration", strMinutesDuration);
 
-                    // A comma in the duration text means a half-hour fraction, so minutes become
-                    // "30". This test also depends on a comma decimal separator; under a
-                    // dot-separator culture every duration reads as a whole number of hours.
-                    if (strMinutesDuration.Contains(","))
+                    // A fractional duration means a half hour, so minutes become "30".
+                    if (hours_duration % 1 != 0)
                     {
                         strMinutesDuration = "30";
                         DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "minutes_duration Contains ,");
@@ -181,9 +178,7 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
                     }
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "minutes_duration", strMinutesDuration);
 
-                    // Stays empty when the minute strings match none of the three cases below, for
-                    // example a start value whose last character is neither "0" nor "5" nor an odd
-                    // digit after the comma. The result then ends with a bare ":".
+                    // Set by exactly one of the three cases below.
                     string strMinutesFinal = "";
 
                     if (strMinutesBegin == "00" && strMinutesDuration == "00")
@@ -199,11 +194,11 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
                         DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "30, 0 = 30");
                     }
                     // Two half hours make a full hour, so the hour is carried and minutes reset to
-                    // "00". Example: begin 8:30, duration 4:30 gives hours_final 12 plus 1, shown
-                    // as "13:00".
+                    // "00". Example: begin 8:30, duration 4:30 gives whole hours 8 plus 4 plus 1,
+                    // shown as "13:00".
                     if (strMinutesBegin == "30" && strMinutesDuration == "30")
                     {
-                        hours_final = hours_final + 1;
+                        hours_final = System.Math.Floor(hours_begin) + System.Math.Floor(hours_duration) + 1;
                         strMinutesFinal = "00";
                         DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "60, 0 = 60");
                     }
@@ -216,12 +211,9 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
                         hours_final = hours_final - 24;
                     }
 
-                    // Drops a ",5" left over in the hour text and parses the rest as a whole hour,
-                    // so the half hour is carried only by strMinutesFinal. This relies on a
-                    // culture that writes decimals with a comma; with a dot separator "12.5" stays
-                    // in the text, int.Parse throws, the catch below reports it, and ely_auto_off
-                    // is not written.
-                    hours_final = int.Parse(hours_final.ToString().Replace(",5", ""));
+                    // Drops a half hour left over in the sum and keeps the whole hour, so the half
+                    // hour is carried only by strMinutesFinal.
+                    hours_final = System.Math.Floor(hours_final);
 
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "hours_final", hours_final);
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "minutes_final", strMinutesFinal);
