@@ -1016,6 +1016,7 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
             {
                 AppCenterController.SendInformationToAppCenterAsync(ex);
                 DebugController.PrintToConsole(GetType().Name, methodName, DebugController.DEBUG_KEY_EXCEPTION, "DeviceConnectionException", ex.Message);
+                LoadingController.StopLoading();
 
                 // The text is matched with Contains here but with equality in the general catch
                 // below. For that error code, a new scan is started instead of giving up.
@@ -1023,7 +1024,7 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
                 {
                     MainWifiController.MainPage.StartBluetoothScanAsync();
                 }
-                // This path returns without stopping the loading overlay.
+                // The loading overlay is stopped before any new scan is started.
                 return false;
             }
             catch (Exception ex)
