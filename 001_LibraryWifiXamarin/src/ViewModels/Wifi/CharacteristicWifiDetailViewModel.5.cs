@@ -180,11 +180,11 @@ namespace Library_Wifi_Xamarin.ViewModels.Wifi
             DebugController.PrintToConsole(this.GetType().Name, method, "INFOS", "BEGIN");
             DebugController.PrintToConsole(this.GetType().Name, method, "INFOS", "PowerLightIcon", PowerLightIcon);
 
-            // "FF" is mapped to "0" and "FE" to "1". Neither result matches a case below, so both
-            // fall through to default and end as "ic_power_switch_on".
-            if (PowerLightIcon == "FF" && PowerLightIcon != "0")
+            // "FF" is mapped to "ic_power_switch_off" and "FE" to "1". The "1" result matches no
+            // case below, so it falls through to default and ends as "ic_power_switch_on".
+            if (PowerLightIcon == "FF" && PowerLightIcon != "ic_power_switch_off")
             {
-                PowerLightIcon = "0";
+                PowerLightIcon = "ic_power_switch_off";
             }
             if (PowerLightIcon == "FE" && PowerLightIcon != "1")
             {
