@@ -190,6 +190,7 @@ namespace Library_Wifi_Xamarin.ViewModels.Wifi
 
                     DebugController.PrintToConsole($"{GetType().Name}", $"{methode}", "INFOS", $"ConnectDevice");
                     await ConnectDevice(MainWifiController.TcpUdpController.ConnectedDevice);
+                    LoadingController.StopLoading(true);
 
                     DebugController.PrintToConsole($"{GetType().Name}", $"{methode}", "INFOS", $"Return to main page");
                     await Xamarin.Forms.Application.Current.MainPage.Navigation.PopAsync();
@@ -294,6 +295,7 @@ namespace Library_Wifi_Xamarin.ViewModels.Wifi
             {
                 AppCenterController.SendInformationToAppCenterAsync(ex);
                 MvvmCross.Platform.Mvx.Trace(ex.Message, "Selection device error");
+                LoadingController.StopLoading(true);
             }
         }
 
