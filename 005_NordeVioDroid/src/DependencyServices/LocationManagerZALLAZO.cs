@@ -46,11 +46,12 @@ namespace NordeVio.Droid.DependencyServices
 
             Activity activity = CrossCurrentActivity.Current.Activity;
 
-            // When the system says no rationale is needed, no request is made and the refusal is
-            // only recorded on the BLE controller.
+            // When the system says no rationale is needed, the refusal is recorded on the BLE
+            // controller and the request is still made.
             if (!ActivityCompat.ShouldShowRequestPermissionRationale(CrossCurrentActivity.Current.Activity, Manifest.Permission.AccessFineLocation))
             {
                 MainWifiController.BleController.isPermissionsLocation = false;
+                ActivityCompat.RequestPermissions(CrossCurrentActivity.Current.Activity, new[] { Manifest.Permission.AccessCoarseLocation, Manifest.Permission.AccessFineLocation }, 0);
                 return;
             }
 
