@@ -141,15 +141,15 @@ namespace NordeVio.Droid.DependencyServices
                 await DisconnectTCP();
                 MainWifiController.TcpUdpController.DiscoveredWifiDevices.Clear();
 
-                // A second client on the listening port is created to send the broadcast.
-                UdpClient client = new UdpClient(UDP_PORT_NUMBER);
+                // The client already bound to the listening port sends the broadcast.
+                UdpClient client = udpReceived;
+                client.EnableBroadcast = true;
                 IPEndPoint ip = new IPEndPoint(IPAddress.Parse("255.255.255.255"), UDP_PORT_NUMBER);
                 byte[] bytes = Encoding.ASCII.GetBytes(message);
                 // The broadcast is sent three times to make up for lost UDP datagrams.
                 client.Send(bytes, bytes.Length, ip);
                 client.Send(bytes, bytes.Length, ip);
                 client.Send(bytes, bytes.Length, ip);
-                client.Close();
 
             }catch(Exception e)
             {
