@@ -30,7 +30,7 @@ namespace Library_BLE_Xamarin.Components
         {
             // Sends the start and end indexes as "[on,off]", for example "[12,20]", and only once
             // both pickers have a selection.
-            if (PickerOn != null && PickerOff != null && PickerOn.SelectedIndex >= 0 && PickerOff.SelectedIndex >= 0)
+            if (DeviceListVM != null && PickerOn != null && PickerOff != null && PickerOn.SelectedIndex >= 0 && PickerOff.SelectedIndex >= 0)
             {
                 await DeviceListVM?.WriteToDeviceZALLAZO(Mode,
                                                                    "[" + PickerOn.SelectedIndex.ToString() + "," + PickerOff.SelectedIndex.ToString() + "]");
