@@ -75,7 +75,9 @@ namespace Library_BLE_Xamarin.Controllers
 			if (decString == null)
 				return "";
 
-			return Encoding.UTF8.GetBytes(decString).ToString();
+			// Reads whitespace-separated decimal character codes, for example "65 66" gives "AB".
+			return string.Concat(decString.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)
+				.Select(d => Convert.ToChar(int.Parse(d, System.Globalization.CultureInfo.InvariantCulture))));
 		}
 
 		public double BinaryToInt(string binarystring) {
