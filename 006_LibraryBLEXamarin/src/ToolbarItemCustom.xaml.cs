@@ -23,7 +23,8 @@ namespace Library_BLE_Xamarin
             {
                 // Only a hide saves the current icon, so showing twice in a row keeps the icon
                 // saved by the last hide.
-                Icon_tmp = base.Icon;
+                if (base.Icon == null || !string.IsNullOrEmpty(base.Icon.File))
+                    Icon_tmp = base.Icon;
                 base.Icon = "";
             }
         }
