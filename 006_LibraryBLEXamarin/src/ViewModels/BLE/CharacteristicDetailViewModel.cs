@@ -36,10 +36,10 @@ namespace Library_BLE_Xamarin.ViewModels.BLE
         /// </summary>
         public string CharacteristicValueHexToAscii => MainController.Formula.HexToAscii(CharacteristicValue);
         /// <summary>
-        /// This passes Value's ToString() output, not the raw bytes, and passes null when
+        /// This passes Value's bytes as space-separated decimal numbers, and passes null when
         /// Characteristic or Value is null.
         /// </summary>
-        public string CharacteristicValueDecToAscii => MainController.Formula.DecToAscii(Characteristic?.Value?.ToString());
+        public string CharacteristicValueDecToAscii => MainController.Formula.DecToAscii(Characteristic?.Value == null ? null : string.Join(" ", Characteristic.Value));
 
         //Read characteristic value
         public async Task ReadValueAsync()
