@@ -275,8 +275,8 @@ namespace Library_BLE_Xamarin.ViewModels.BLE
                 // Scan length in milliseconds, so 5000 is five seconds before ScanTimeoutElapsed
                 // fires.
                 MainController.BleController.Adapter.ScanTimeout = 5000;
-                // new Guid[1] holds a single all-zero Guid as the service filter.
-                await MainController.BleController.Adapter.StartScanningForDevicesAsync(new Guid[1], null, false, _cancellationTokenSource.Token);
+                // No service filter is passed, so every advertising device is reported.
+                await MainController.BleController.Adapter.StartScanningForDevicesAsync(null, null, false, _cancellationTokenSource.Token);
                 // On Android versions at or below this check a second, unfiltered scan runs. The
                 // check compares Major and Minor separately, so for example 4.3 matches and 4.4
                 // does not.
@@ -298,6 +298,7 @@ namespace Library_BLE_Xamarin.ViewModels.BLE
                         // does not stay connected in the background.
                         await DisconnectDevice(deviceDetail.Device);
                         await DisconnectAllDevices();
+                        zallazo_device_found = false;
                     }
                     else
                     {
