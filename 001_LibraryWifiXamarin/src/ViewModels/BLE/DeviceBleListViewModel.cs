@@ -494,6 +494,7 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
                         // connected.
                         await DisconnectDevice(deviceDetail.Device);
                         await DisconnectAllDevices();
+                        zallazo_device_found = false;
                     }
                     else
                     {

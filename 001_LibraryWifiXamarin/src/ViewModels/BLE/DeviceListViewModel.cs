@@ -389,6 +389,7 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
 						// A failed connection tears down every link the adapter still reports, not
 						// just the one attempted.
 						await DisconnectAllDevices();
+						zallazo_device_found = false;
 					}
 					else
 					{
