@@ -1,4 +1,4 @@
-// Issue 6, Meteor part: the BLE jobs of Meteor, each from the app's start in the host in process, against the
+// The BLE jobs of Meteor, each from the app's start in the host in process, against the
 // simulated controllers of stubs/Plugins/BLE/ble-devices.json (meteor2, meteor2b: METEOR2, meteor2b's Aux1 from 00:00; meteorxc: METEORXC electrolysis PROG; meteorxc2: REG with ORP, production off; meteorxc3: AUTO from 07:00, 6 h).
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Issue 6, NordeVio part: the Ixrinix WiL projector's BLE jobs, each from the app's start in the host in process,
+// The Ixrinix WiL projector's BLE jobs, each from the app's start in the host in process,
 // against the simulated "wil" controller (stubs/Plugins/BLE/ble-devices.json: C1 frames version, date, status FE120E18).
 using System;
 using System.IO;

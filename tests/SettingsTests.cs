@@ -1,4 +1,4 @@
-// Issue 8: the settings page's jobs, each from the app's start in the host in process (a fresh POOL_APP_DATA per test).
+// The settings page's jobs, each from the app's start in the host in process (a fresh POOL_APP_DATA per test).
 using System;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Issue 9's weather jobs, each from Meteor's start in the host in process: the Temperature block against the
+// The weather jobs, each from Meteor's start in the host in process: the Temperature block against the
 // weather stand-in (stubs/WeatherServer, places in its weather.json) and the position setting POOL_GEO_POSITION.
 using System;
 using System.Linq;

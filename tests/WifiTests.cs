@@ -1,4 +1,4 @@
-// Issue 7's Wi-Fi jobs, each from NordeVio's start in the host in process, against the Wi-Fi controller stand-in
+// The Wi-Fi jobs, each from NordeVio's start in the host in process, against the Wi-Fi controller stand-in
 // (stubs/WifiDevice) on loopback: discovery probes go to POOL_UDP_BROADCAST=127.255.255.255, devices serve 127.0.0.x.
 using System;
 using System.Collections.Generic;

@@ -40,7 +40,7 @@ namespace Library_Wifi_Xamarin.Components
         //Send mode and id of selected item
         protected virtual async void picker_selecteditem(object sender, EventArgs e)
         {
-            // Writes only once the picker has its binding context; the write goes through the Wi-Fi/BLE router (touched gate).
+            // Writes only once the picker has its binding context; the write goes through the Wi-Fi/BLE router.
             var deviceListVM = DeviceListVM;
             if (deviceListVM != null)
                 await MainWifiController.MainPage.bindingContext.DeviceWifiListVM.WriteToDeviceZALLAZO(Mode, "[" + Position + "," + ((Picker)sender).SelectedIndex.ToString() + "]");
