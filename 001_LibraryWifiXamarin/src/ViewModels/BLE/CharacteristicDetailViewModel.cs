@@ -142,10 +142,9 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "hours_final", hours_duration);
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "hours_final", hours_final);
 
-                    string strMinutesBegin = MainWifiController.BleController.DeviceBleListVM.Characteristic1.p1_on_halfhours.ToString();
                     // Reduced to "1" when the start value has a half hour and to "0" otherwise. An
                     // even digit is read as ":00" and an odd one as ":30".
-                    strMinutesBegin = hours_begin % 1 != 0 ? "1" : "0";
+                    string strMinutesBegin = hours_begin % 1 != 0 ? "1" : "0";
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "minutes_begin", MainWifiController.BleController.DeviceBleListVM.Characteristic1.p1_on_halfhours);
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "minutes_begin", MainWifiController.BleController.DeviceBleListVM.Characteristic1.p1_on_halfhours);
                     DebugController.PrintToConsole(this.GetType().Name, strCurrentMethodName, "INFOS", "minutes_begin", strMinutesBegin);
