@@ -128,7 +128,7 @@ namespace MvvmCross.Core.Views
 
 namespace MvvmCross.Core.Navigation
 {
-    // Only imported by the code (CharacteristicDetailViewModel.5.cs); nothing in it is used.
+    // Only imported by the code (CharacteristicDetailViewModel.Alarms.cs); nothing in it is used.
     internal static class NamespacePlaceholder
     {
     }

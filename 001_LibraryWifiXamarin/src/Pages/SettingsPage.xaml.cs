@@ -432,7 +432,7 @@ namespace Library_Wifi_Xamarin.Pages
             }
         }
 
-#if SETTINGS_PAGE_OLD_COPIES // older copies; the built ones are in SettingsPage.2.xaml.cs
+#if SETTINGS_PAGE_OLD_COPIES // older copies; the built ones are in SettingsPage.ConnectionMode.cs
         /// <summary>
         /// async void: exceptions after the first await are not returned to the tap handler.
         /// </summary>
