@@ -1,4 +1,4 @@
-// Decodes status bytes the way Characteristic1ViewModel does, through 001's own FormulaController.
+// Decodes status bytes the way Characteristic1ViewModel does, through Library_Wifi_Xamarin's own FormulaController.
 using Library_Wifi_Xamarin.Controllers;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Stands in for Mono.Android (Xamarin.Android's binding of the Android API): only the members 003 and 005
+// Stands in for Mono.Android (Xamarin.Android's binding of the Android API): only the members Rc_Wifi_Xamarin.Droid and NordeVio.Droid
 // call. The host program (stubs/Host) plays the Android system: it creates the [Application] and the
 // activities and answers Context.StartActivity through Context.StartActivityHandler.
 using System;
@@ -69,7 +69,7 @@ namespace Android.Views
 
 namespace Android.Widget
 {
-    /// <summary>Only present so `using Android.Widget` compiles (005 LocationManagerZALLAZO imports it).</summary>
+    /// <summary>Only present so `using Android.Widget` compiles (NordeVio.Droid LocationManagerZALLAZO imports it).</summary>
     internal static class NamespacePlaceholder
     {
     }
@@ -77,7 +77,7 @@ namespace Android.Widget
 
 namespace Android.Content.Res
 {
-    /// <summary>Only present so `using Android.Content.Res` compiles (005 LocationManagerZALLAZO imports it).</summary>
+    /// <summary>Only present so `using Android.Content.Res` compiles (NordeVio.Droid LocationManagerZALLAZO imports it).</summary>
     internal static class NamespacePlaceholder
     {
     }

@@ -1,5 +1,5 @@
 // Stands in for Xamarin.Android.Support.Compat (Android.Support.V4.App / .Content): the runtime permission
-// calls of 005's LocationManagerZALLAZO. The stand-in phone's user grants what is requested.
+// calls of NordeVio.Droid's LocationManagerZALLAZO. The stand-in phone's user grants what is requested.
 using System;
 using System.Collections.Generic;
 using Android.App;

@@ -19,7 +19,7 @@ namespace Host
             string line;
             while (!host.Finished && (line = Console.ReadLine()) != null)
                 Console.Write(host.Send(line));
-            Environment.Exit(0);   // the app's process ends, as on Android: the Wi-Fi reader thread (003's TcpUdp) does not keep it
+            Environment.Exit(0);   // the app's process ends, as on Android: the Wi-Fi reader thread (Rc_Wifi_Xamarin.Droid's TcpUdp) does not keep it
             return 0;
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in for a Wi-Fi controller box (Ixrinix WiL projector or Meteor) as 003's TcpUdp talks to it
+// Stand-in for a Wi-Fi controller box (Ixrinix WiL projector or Meteor) as Rc_Wifi_Xamarin.Droid's TcpUdp talks to it
 // (notes/protocol.md part 2). Answers the UDP discovery probe "D" with "name\nMAC" from its own address (the app takes
 // the reply's source IP as the device IP; a broadcast probe is answered on the probe address, which every app on this
 // machine hears), prints the "C" (switch to BLE) and "E" (Wi-Fi reset) datagrams, serves TCP port 30302: pushes its
