@@ -13,8 +13,8 @@ namespace NordeVio.Droid
         /// Constructor used by the Android runtime to wrap the existing Java application object; it
         /// must keep this signature.
         /// </summary>
-        public MainApplication(IntPtr handle, JniHandleOwnership transer)
-          : base(handle, transer)
+        public MainApplication(IntPtr handle, JniHandleOwnership transfer)
+          : base(handle, transfer)
         {
         }
 

@@ -21,11 +21,11 @@ namespace Library_Wifi_Xamarin.Components
     
         public BleEquipmentPicker()
         {
-            var c1 = "BleEquipmentPicker";
+            var methodName = "BleEquipmentPicker";
             this.InitializeComponent();
-            DebugController.PrintToConsole(this.GetType().Name, c1, "INFOS", "InitializeComponent");
+            DebugController.PrintToConsole(this.GetType().Name, methodName, "INFOS", "InitializeComponent");
             this.ItemSelected += (sender, e) => { this.connectBle(); };
-            DebugController.PrintToConsole(this.GetType().Name, c1, "INFOS", "connectBle");
+            DebugController.PrintToConsole(this.GetType().Name, methodName, "INFOS", "connectBle");
         }
 
         private async void connectBle()

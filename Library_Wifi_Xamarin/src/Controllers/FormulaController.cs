@@ -238,10 +238,10 @@ namespace Library_Wifi_Xamarin.Controllers
         /// </summary>
         public string DecToHexa(string decValue)
         {
-            Decimal DecizValue;
-            if (Decimal.TryParse(decValue, out DecizValue))
+            Decimal decimalValue;
+            if (Decimal.TryParse(decValue, out decimalValue))
             {
-                return Decimal.ToInt32(DecizValue).ToString("X");
+                return Decimal.ToInt32(decimalValue).ToString("X");
             }
             else
                 return "";

@@ -57,33 +57,33 @@ namespace Meteor_Xamarin.Pages
 
         void IosFixBackgroundStretch()
         {
-            string test = "IosFixBackgroundStretch";
+            string methodName = "IosFixBackgroundStretch";
             if (Device.OS == TargetPlatform.iOS)
             {
                 string device = DeviceInfo.Model;
-                DebugController.PrintToConsole(GetType().FullName, test, "INFOS", "device = ", device);
+                DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "device = ", device);
 
                 // A model name containing neither "iPhone" nor "iPad" falls through to the large
                 // image.
                 if (device.Contains("iPhone"))
                 {
                     background_image = "ic_background_small.png";
-                    DebugController.PrintToConsole(GetType().FullName, test, "INFOS", "background_image iPhone = ", background_image);
+                    DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "background_image iPhone = ", background_image);
                 }
                 else if (device.Contains("iPhone"))
                 {
                     background_image = "ic_background_medium.png";
-                    DebugController.PrintToConsole(GetType().FullName, test, "INFOS", "background_image iPhone = ", background_image);
+                    DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "background_image iPhone = ", background_image);
                 }
                 else if (device.Contains("iPad"))
                 {
                     background_image = "ic_background_large.png";
-                    DebugController.PrintToConsole(GetType().FullName, test, "INFOS", "background_image iPad = ", background_image);
+                    DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "background_image iPad = ", background_image);
                 }
                 else
                 {
                     background_image = "ic_background_large.png";
-                    DebugController.PrintToConsole(GetType().FullName, test, "INFOS", "background_image other = ", background_image);
+                    DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "background_image other = ", background_image);
                 }
             }
             else

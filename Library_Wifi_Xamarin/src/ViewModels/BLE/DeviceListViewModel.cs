@@ -359,17 +359,17 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
 				// token source.
 				MainWifiController.BleController.Adapter.ScanTimeout = 5000;
 
-				Guid[] some_id;
+				Guid[] serviceUuids;
 				// When the configured private service equals this literal, the filter array holds
 				// the same GUID twice; any other value gives a one-element filter.
 				if (ConfigurationController.ZALLAZO_PRIVATE_SERVICE == "e5b2805f-0127-4c84-aac3-10758a184aff")
-					some_id = new Guid[2] { new Guid(ConfigurationController.ZALLAZO_PRIVATE_SERVICE), new Guid(ConfigurationController.ZALLAZO_PRIVATE_SERVICE) };
+					serviceUuids = new Guid[2] { new Guid(ConfigurationController.ZALLAZO_PRIVATE_SERVICE), new Guid(ConfigurationController.ZALLAZO_PRIVATE_SERVICE) };
 				else
-					some_id = new Guid[1] { new Guid(ConfigurationController.ZALLAZO_PRIVATE_SERVICE) };
+					serviceUuids = new Guid[1] { new Guid(ConfigurationController.ZALLAZO_PRIVATE_SERVICE) };
 
 				// The await returns only after the scan timeout or a stop, so DiscoveredDevices is
 				// complete when it is counted below.
-				await MainWifiController.BleController.Adapter.StartScanningForDevicesAsync(some_id, null, false, _cancellationTokenSource.Token);
+				await MainWifiController.BleController.Adapter.StartScanningForDevicesAsync(serviceUuids, null, false, _cancellationTokenSource.Token);
 
 				MainWifiController.UserDialogs.HideLoading();
 

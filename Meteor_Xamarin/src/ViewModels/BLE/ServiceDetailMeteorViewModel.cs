@@ -501,16 +501,16 @@ namespace Meteor_Xamarin.ViewModels.BLE
         /// </summary>
         private void DisplayOfAux1ActivityTimePeriods()
         {
-            double x1l = characteristicListVM.Characteristic1.ax1_on_halfhours;
-            double x1h = characteristicListVM.Characteristic1.ax1_on_halfhours + characteristicListVM.Characteristic1.aux1_clc_halfhours;
-            characteristicListVM.Characteristic1.aux1_auto_off = TimeSpan.FromHours(Convert.ToDouble(x1h)).ToString(@"hh\:mm");
-            if (x1h > 23.5)
+            double aux1AutoOn = characteristicListVM.Characteristic1.ax1_on_halfhours;
+            double aux1AutoOff = characteristicListVM.Characteristic1.ax1_on_halfhours + characteristicListVM.Characteristic1.aux1_clc_halfhours;
+            characteristicListVM.Characteristic1.aux1_auto_off = TimeSpan.FromHours(Convert.ToDouble(aux1AutoOff)).ToString(@"hh\:mm");
+            if (aux1AutoOff > 23.5)
             {
-                x1h = (0 + (x1h - 24));
+                aux1AutoOff = (0 + (aux1AutoOff - 24));
 
             }
 
-            timeslot_aux1.UpdateTimeSlot(characteristicListVM.Characteristic1.MF_AUX1, 1, x1l, x1h, characteristicListVM.Characteristic1.ax1_on_halfhours, characteristicListVM.Characteristic1.ax1_off_halfhours, 0, 0, 0, 0);
+            timeslot_aux1.UpdateTimeSlot(characteristicListVM.Characteristic1.MF_AUX1, 1, aux1AutoOn, aux1AutoOff, characteristicListVM.Characteristic1.ax1_on_halfhours, characteristicListVM.Characteristic1.ax1_off_halfhours, 0, 0, 0, 0);
         }
 
         /// <summary>
