@@ -99,8 +99,8 @@ namespace Library_Wifi_Xamarin.Pages
 
                     // The devices are given a fixed 15 s (15000 ms) to restart in Bluetooth mode
                     // before scanning; shortening it risks scanning before they advertise.
-                    await Task.Delay(15000);
-                    DebugController.PrintToConsole(GetType().Name, "ToggleModBle", "INFOS", "Task.Delay", 15000);
+                    await Task.Delay(WAIT_TIME_DEVICE_WIFI_TO_BLE);
+                    DebugController.PrintToConsole(GetType().Name, "ToggleModBle", "INFOS", "Task.Delay", WAIT_TIME_DEVICE_WIFI_TO_BLE);
 
                     await StartBluetoothScanAsync();
                     DebugController.PrintToConsole(GetType().Name, "ToggleModBle", "INFOS", "StartBluetoothScanAsync");
@@ -174,8 +174,8 @@ namespace Library_Wifi_Xamarin.Pages
                     DebugController.PrintToConsole(GetType().Name, "ToggleModWifi", "INFOS", "StartLoading", MainWifiController.Translator["wifi_warming_up"]);
                     // Same fixed 15 s wait as the Bluetooth path, here for the devices to come up
                     // on Wi-Fi before ToggleModWifiFunction and the Wi-Fi scan run.
-                    await Task.Delay(15000);
-                    DebugController.PrintToConsole(GetType().Name, "ToggleModWifi", "INFOS", "Task.Delay", 15000);
+                    await Task.Delay(WAIT_TIME_DEVICE_BLE_TO_WIFI);
+                    DebugController.PrintToConsole(GetType().Name, "ToggleModWifi", "INFOS", "Task.Delay", WAIT_TIME_DEVICE_BLE_TO_WIFI);
 
                     ToggleModWifiFunction();
                     DebugController.PrintToConsole(GetType().Name, "ToggleModWifi", "INFOS", "ToggleModWifiFunction");
