@@ -39,9 +39,8 @@ namespace NordeVio.Droid
                 // The Forms page presenter is registered as the IMvxViewPresenter singleton so
                 // view model navigation resolves to this same instance.
                 MvxFormsDroidPagePresenter presenter = new MvxFormsDroidPagePresenter();
-                MvxFormsDroidPagePresenter helper = presenter;
-                Mvx.RegisterSingleton<IMvxViewPresenter>(helper);
-                return helper;
+                Mvx.RegisterSingleton<IMvxViewPresenter>(presenter);
+                return presenter;
 
         }
 

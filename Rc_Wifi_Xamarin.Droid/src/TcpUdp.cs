@@ -417,7 +417,6 @@ namespace Rc_Wifi_Xamarin.Droid.DependencyServices
 
                         DebugController.PrintToConsole(GetType().FullName, MethodName, "INFOS", "COND OK CONFIRMED");
 
-                        bool is_writing_device = MainWifiController.EnablePermissionToWriteOnZALLAZODevices;
                         // Blocks until at least one byte arrives or the peer closes. TCP keeps no
                         // message boundaries, so one read may hold part of a device message or
                         // several of them, up to 16384 bytes.

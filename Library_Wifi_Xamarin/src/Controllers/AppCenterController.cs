@@ -22,10 +22,6 @@ namespace Library_Wifi_Xamarin.Controllers
 
         public static async Task SendInformationToAppCenterAsync(Exception exception)
         {
-            string CLASS_NAME = "AppCenterController";
-            string METHOD_NAME = "SendInformationToAppCenter";
-            
-
         }
 
         /// <summary>

@@ -73,8 +73,8 @@ namespace Meteor_Xamarin.Components
             }
             // Cached before the switch so the next call compares against the values this layout
             // was built from.
-            this.last_M2B_PRJ = ((CharacteristicDetailViewModel)this.bindingContext.DeviceBleListVM.Characteristic4).M2B_PRJ;
-            this.last_EC_PROJ = ((CharacteristicDetailViewModel)this.bindingContext.DeviceBleListVM.Characteristic2).EC_PROJ;
+            this.last_M2B_PRJ = this.bindingContext.DeviceBleListVM.Characteristic4.M2B_PRJ;
+            this.last_EC_PROJ = this.bindingContext.DeviceBleListVM.Characteristic2.EC_PROJ;
 
             (this.image_light.GestureRecognizers).Remove(this.tgr_filr);
             (this.LightFoldUnfold.GestureRecognizers).Remove(this.tgr_filr);
@@ -98,7 +98,7 @@ namespace Meteor_Xamarin.Components
 
                     // For this model the skip icon only appears while EC_PROJ is set, the same
                     // flag that shows the green dot.
-                    if(((CharacteristicDetailViewModel)this.bindingContext.DeviceBleListVM.Characteristic2).EC_PROJ) {
+                    if(this.bindingContext.DeviceBleListVM.Characteristic2.EC_PROJ) {
                         this.ts_icons.IsVisible = true;
                     } else {
                         this.ts_icons.IsVisible = false;

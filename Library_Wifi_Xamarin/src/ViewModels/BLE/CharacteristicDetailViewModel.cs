@@ -52,7 +52,7 @@ namespace Library_Wifi_Xamarin.ViewModels.BLE
             {
                 // The returned bytes are not used directly; the display properties read
                 // Characteristic.Value again.
-                var value = await Characteristic.ReadAsync();
+                await Characteristic.ReadAsync();
 
                 // All three properties must be raised, because each one derives from
                 // Characteristic.Value and none has its own backing field.

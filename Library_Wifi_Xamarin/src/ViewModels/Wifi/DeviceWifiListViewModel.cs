@@ -387,8 +387,6 @@ namespace Library_Wifi_Xamarin.ViewModels.Wifi
                         DebugController.PrintToConsole($"{GetType().Name}", $"{methode}", "INFOS", $"ABORT 1 : we are not fully connected");
                         return;
                     }
-
-                    var nothing = MainWifiController.BleController.DeviceBleListVM.Characteristic1.water_temp;
                 }
                 else
                 {
@@ -397,8 +395,6 @@ namespace Library_Wifi_Xamarin.ViewModels.Wifi
                         DebugController.PrintToConsole($"{GetType().Name}", $"{methode}", "INFOS", $"ABORT 3 : we are not fully connected");
                         return;
                     }
-
-                    var nothing = MainWifiController.WifiController.DeviceWifiListVM.Characteristic1.water_temp;
                 }
             }
 

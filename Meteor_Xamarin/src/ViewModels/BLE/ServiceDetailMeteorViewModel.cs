@@ -433,7 +433,7 @@ namespace Meteor_Xamarin.ViewModels.BLE
             DebugController.PrintToConsole(GetType().Name, methodName, "INFOS", "p1_auto_off", p1_auto_off);
             // The text is formatted before the wrap below, and TimeSpan "hh" shows only the hour
             // within the day, so 25 h is shown as "01:00" rather than failing.
-            characteristicListVM.Characteristic1.p1_auto_off = TimeSpan.FromHours(Convert.ToDouble(p1_auto_off)).ToString(@"hh\:mm");
+            characteristicListVM.Characteristic1.p1_auto_off = TimeSpan.FromHours(p1_auto_off).ToString(@"hh\:mm");
             DebugController.PrintToConsole(GetType().Name, methodName, "INFOS", "p1_auto_off", characteristicListVM.Characteristic1.p1_auto_off);
             // Ends after 23.5 are brought back into 0..24 for the slot. Values of 48 or more would
             // still be above 24 after a single subtraction.
@@ -473,9 +473,9 @@ namespace Meteor_Xamarin.ViewModels.BLE
             DebugController.PrintToConsole(GetType().Name, methodName, "INFOS", "prj_auto_on", prj_auto_on);
             double prj_auto_off = characteristicListVM.Characteristic1.prj_auto_halfhours + 4;
             DebugController.PrintToConsole(GetType().Name, methodName, "INFOS", "prj_auto_off", prj_auto_off);
-            characteristicListVM.Characteristic1.prj_auto_on = TimeSpan.FromHours(Convert.ToDouble(prj_auto_on)).ToString(@"hh\:mm");
+            characteristicListVM.Characteristic1.prj_auto_on = TimeSpan.FromHours(prj_auto_on).ToString(@"hh\:mm");
             DebugController.PrintToConsole(GetType().Name, methodName, "INFOS", "prj_auto_on", characteristicListVM.Characteristic1.prj_auto_on);
-            characteristicListVM.Characteristic1.prj_auto_off = TimeSpan.FromHours(Convert.ToDouble(prj_auto_off)).ToString(@"hh\:mm");
+            characteristicListVM.Characteristic1.prj_auto_off = TimeSpan.FromHours(prj_auto_off).ToString(@"hh\:mm");
             DebugController.PrintToConsole(GetType().Name, methodName, "INFOS", "prj_auto_off", characteristicListVM.Characteristic1.prj_auto_off);
             if (prj_auto_off > 23.5)
             {
@@ -503,7 +503,7 @@ namespace Meteor_Xamarin.ViewModels.BLE
         {
             double aux1AutoOn = characteristicListVM.Characteristic1.ax1_on_halfhours;
             double aux1AutoOff = characteristicListVM.Characteristic1.ax1_on_halfhours + characteristicListVM.Characteristic1.aux1_clc_halfhours;
-            characteristicListVM.Characteristic1.aux1_auto_off = TimeSpan.FromHours(Convert.ToDouble(aux1AutoOff)).ToString(@"hh\:mm");
+            characteristicListVM.Characteristic1.aux1_auto_off = TimeSpan.FromHours(aux1AutoOff).ToString(@"hh\:mm");
             if (aux1AutoOff > 23.5)
             {
                 aux1AutoOff = (0 + (aux1AutoOff - 24));
@@ -682,14 +682,14 @@ namespace Meteor_Xamarin.ViewModels.BLE
                 {
                     characteristicListVM.Characteristic1.MF_RPH_display = "pH+";
                 }
-                DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "ph_r = ", Convert.ToDouble(characteristicListVM.Characteristic3.ph_r));
+                DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "ph_r = ", characteristicListVM.Characteristic3.ph_r);
                 // The reading is doubled and rounded to an integer before storage in
                 // characteristic 1. For example, 7.25 becomes 14.5, which rounds to 14 (to even).
                 characteristicListVM.Characteristic1.ph_r = Convert.ToInt32(characteristicListVM.Characteristic3.ph_r * 2);
-                DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "ph_r = ", Convert.ToDouble(characteristicListVM.Characteristic1.ph_r));
-                DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "ph_c = ", Convert.ToDouble(characteristicListVM.Characteristic4.ph_c));
-                characteristicListVM.Characteristic1.ph_set = Convert.ToDouble(characteristicListVM.Characteristic4.ph_c);
-                DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "ph_set = ", Convert.ToDouble(characteristicListVM.Characteristic1.ph_set));
+                DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "ph_r = ", characteristicListVM.Characteristic1.ph_r);
+                DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "ph_c = ", characteristicListVM.Characteristic4.ph_c);
+                characteristicListVM.Characteristic1.ph_set = characteristicListVM.Characteristic4.ph_c;
+                DebugController.PrintToConsole(GetType().FullName, methodName, "INFOS", "ph_set = ", characteristicListVM.Characteristic1.ph_set);
             }
         }
 
