@@ -90,12 +90,11 @@ namespace NordeVio.Droid.DependencyServices
                 IPEndPoint ip = new IPEndPoint(IPAddress.Any, UDP_PORT_NUMBER);
                 byte[] bytes = udpReceived.EndReceive(ar, ref ip);
                 string message = Encoding.ASCII.GetString(bytes);
-                var cont = message.ToString();
 
                 Console.WriteLine("--- UDP --- From {0} received: {1} ", ip.Address.ToString(), message);
                 // A reply is expected as a name line, then a MAC line, separated by '\n'; a
                 // datagram with a single line adds no device.
-                String[] array = cont.Split('\n');
+                String[] array = message.Split('\n');
 
                 if (array.Length > 1)
                 {
@@ -142,14 +141,13 @@ namespace NordeVio.Droid.DependencyServices
                 MainWifiController.TcpUdpController.DiscoveredWifiDevices.Clear();
 
                 // The client already bound to the listening port sends the broadcast.
-                UdpClient client = udpReceived;
-                client.EnableBroadcast = true;
+                udpReceived.EnableBroadcast = true;
                 IPEndPoint ip = new IPEndPoint(IPAddress.Parse("255.255.255.255"), UDP_PORT_NUMBER);
                 byte[] bytes = Encoding.ASCII.GetBytes(message);
                 // The broadcast is sent three times to make up for lost UDP datagrams.
-                client.Send(bytes, bytes.Length, ip);
-                client.Send(bytes, bytes.Length, ip);
-                client.Send(bytes, bytes.Length, ip);
+                udpReceived.Send(bytes, bytes.Length, ip);
+                udpReceived.Send(bytes, bytes.Length, ip);
+                udpReceived.Send(bytes, bytes.Length, ip);
 
             }catch(Exception e)
             {
@@ -304,8 +302,6 @@ namespace NordeVio.Droid.DependencyServices
 
         public bool ConnectToWifi(string ssid, string password)
         {
-            string networkSSID = ssid;
-            string networkPass = password;
 
 
 
@@ -313,8 +309,8 @@ namespace NordeVio.Droid.DependencyServices
             WifiConfiguration wifiConfiguration = new WifiConfiguration();
             // WifiConfiguration needs the SSID and key wrapped in double quotes to be taken as
             // ASCII text.
-            wifiConfiguration.Ssid = string.Format("\"{0}\"", networkSSID);
-            wifiConfiguration.PreSharedKey = string.Format("\"{0}\"", networkPass);
+            wifiConfiguration.Ssid = string.Format("\"{0}\"", ssid);
+            wifiConfiguration.PreSharedKey = string.Format("\"{0}\"", password);
 
             WifiManager wfManager = (WifiManager)Application.Context.GetSystemService(Context.WifiService);
             int netWorkId = wfManager.AddNetwork(wifiConfiguration);
