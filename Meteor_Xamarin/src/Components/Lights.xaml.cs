@@ -24,7 +24,7 @@ namespace Meteor_Xamarin.Components
         Proj last_M2B_PRJ;
 
         bool last_EC_PROJ;
-        TapGestureRecognizer tgr_filr;
+        TapGestureRecognizer tgr_rcplus_fold;
 
 
         public Lights()
@@ -76,8 +76,8 @@ namespace Meteor_Xamarin.Components
             this.last_M2B_PRJ = this.bindingContext.DeviceBleListVM.Characteristic4.M2B_PRJ;
             this.last_EC_PROJ = this.bindingContext.DeviceBleListVM.Characteristic2.EC_PROJ;
 
-            (this.image_light.GestureRecognizers).Remove(this.tgr_filr);
-            (this.LightFoldUnfold.GestureRecognizers).Remove(this.tgr_filr);
+            (this.image_light.GestureRecognizers).Remove(this.tgr_rcplus_fold);
+            (this.LightFoldUnfold.GestureRecognizers).Remove(this.tgr_rcplus_fold);
             // Any model not listed leaves visibility as it was, including the debug "show
             // everything" overrides and the XAML bindings.
             switch(this.last_M2B_PRJ) {
@@ -88,7 +88,7 @@ namespace Meteor_Xamarin.Components
                     LightFoldUnfold.IsVisible = true;
                     // The previous fold recognizer was removed above, so only one toggle handler
                     // is ever attached to the light image and fold icon.
-                    this.tgr_filr = CreateRCplusAnimation();
+                    this.tgr_rcplus_fold = CreateRCplusAnimation();
 
                     break;
                 case Proj.ToggleSwitch:
