@@ -216,7 +216,13 @@ namespace Tests
             Assert.Contains("Entry wifi_ssid: \"HomeNet-5G\"", screen);
             Assert.Contains("{\"projecteur\":251}", Written());
             host.Send("set wifi_password secret123");
+            Assert.True(host.WaitUntil(_ => Log().Last(l => l.StartsWith("[loading")) == "[loading-hidden]", Wait));   // that write's loading is down
             lock (Acr.UserDialogs.UserDialogs.Log) Acr.UserDialogs.UserDialogs.Log.Clear();
+            // Declining the 5 GHz prompt sends nothing and takes the loading down at once (not at the 30 s watchdog).
+            host.Send("answer no");
+            host.Send("tap wifi_send");
+            Assert.True(host.WaitUntil(_ => Log().SkipWhile(l => !l.StartsWith("[confirm] ")).Contains("[loading-hidden]"), TimeSpan.FromSeconds(5)), string.Join("\n", Log()));
+            Assert.DoesNotContain(Written(), w => w.StartsWith("{ssid:"));
             host.Send("answer yes");
             host.Send("tap wifi_send");
             Assert.True(host.WaitUntil(_ => Written().Contains("{ssid:HomeNet-5G,pwd:secret123}"), Wait), string.Join("\n", Written()));

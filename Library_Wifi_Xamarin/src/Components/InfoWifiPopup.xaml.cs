@@ -173,8 +173,9 @@ namespace Library_Wifi_Xamarin.Components
         {
             var MethodName = nameof(sendWifiInfos); bool condition_wifi4G = false; bool condition_ssid = false;
 
-            // AllowOneWrite and StartLoading run before any check. They are not reversed when the
-            // 5 GHz prompt is declined or the password is refused.
+            // AllowOneWrite and StartLoading run before any check. When the 5 GHz prompt is
+            // declined or the password is refused, the loading is stopped at the end and
+            // AllowOneWrite is not reversed.
             MainWifiController.MainPage.AllowOneWrite(); DebugController.PrintToConsole(GetType().Name, MethodName, "INFOS", "AllowOneWrite");
             LoadingController.StartLoading(MainWifiController.Translator["connecting"]); DebugController.PrintToConsole(GetType().Name, MethodName, "INFOS", "StartLoading", MainWifiController.Translator["connecting"]);
 
@@ -290,6 +291,7 @@ namespace Library_Wifi_Xamarin.Components
                     DebugController.PrintToConsole(GetType().Name, MethodName, "INFOS", "End sendWifiInfos");
                 }
             }
+            if (!condition_wifi4G || !condition_ssid) LoadingController.StopLoading();
         }
 
         private async Task<string> GetSSIDStateAsync(IDevice device)

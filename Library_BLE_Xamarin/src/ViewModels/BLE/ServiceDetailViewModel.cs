@@ -107,7 +107,7 @@ namespace Library_BLE_Xamarin.ViewModels.BLE
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
         /// <summary>
@@ -121,8 +121,8 @@ namespace Library_BLE_Xamarin.ViewModels.BLE
                 //Get characteristics
                 await characteristicListVM.LoadCharacteristics(service);
 
-                // Any exception here, including from loading, stops the loop silently and leaves
-                // later slots unfilled.
+                // Any exception here stops the loop and goes on to the caller, whose connection
+                // then fails.
                 foreach (ICharacteristic characteristic in characteristicListVM.Characteristics)
                 {
                     //Build characteristic MLDP
@@ -136,7 +136,7 @@ namespace Library_BLE_Xamarin.ViewModels.BLE
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
         /// <summary>
